@@ -1,5 +1,4 @@
 using UnityEngine;
-using noo;
 using DG.Tweening;
 public class BallCollider : GameControer {
     protected int ballTypeInt;
@@ -675,10 +674,10 @@ public class BallCollider : GameControer {
             case BallType.flopShot:
                 if (lastType == ballType) {
                     Double_gaoPaoNum++;
-                    IsDouble_TeShu(Double_caBanNum, Double_cabanKey);
+                    IsDouble_TeShu(Double_gaoPaoNum, Double_gaopaoKey);
                 } else {
                     Double_gaoPaoNum = 0;
-                    IsDouble_TeShu(Double_caBanNum, Double_cabanKey);
+                    IsDouble_TeShu(Double_gaoPaoNum, Double_gaopaoKey);
                 }
                 break;
 

@@ -315,9 +315,7 @@ public class GameControer : MonoBehaviour
         {
             // Each time the round ends, all five counters are read back from PlayerPrefs by
             // getInit first. The in-memory value is bumped and written straight back, so the
-            // stored total grows by one per call. Note that getInit never reloads commonlyNum, so
-            // the commonly case counts on from whatever value the field already holds in this
-            // instance.
+            // stored total grows by one per call.
             case BallType.none:
                 break;
             case BallType.commonly:
@@ -348,6 +346,7 @@ public class GameControer : MonoBehaviour
     {
         DayNum = PlayerPrefs.GetInt(DayNumKey);
         Double_dayNum = PlayerPrefs.GetInt(Double_dayNumKey);
+        commonlyNum = PlayerPrefs.GetInt(commonlyNumKey);
         hollowBallNum = PlayerPrefs.GetInt(hollowBallNumKey);
         bankShotNum = PlayerPrefs.GetInt(bankShotNumKey);
         flopShotNum = PlayerPrefs.GetInt(flopShotNumKey);
@@ -893,4 +892,162 @@ public class LevelData
         this.maxLevelNum = maxLevelNum;
         this.levelType = levelType;
     }
+}
+
+[System.Serializable]
+public class LevelNum
+{
+    public int missionNum;//关卡编号，全部关卡里唯一
+    public levelBallType _levelBallType;//计数的球类型
+    public int num;//目标数量
+    public string chinaTip;
+    public string englishTip;
+    public LevelNum()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class DataTimeData
+{
+    public int id;
+    public int year;
+    public int month;
+    public int day;
+    public int time;//时
+    public int branch;//分
+    public int second;
+    public DataTimeData()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class DailyRandomDate
+{
+    public LevelType _levelType;
+    public levelBallType _levelBallType;
+    public int num;//目标数量
+    public string chinaTip;
+    public string englishTip;
+    public DailyRandomDate()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class SignData
+{
+    public int dayNum;//连续签到天数，从0开始
+    public bool Is_spine;//已领取
+    public bool Is_enable;//今天可领取
+    public int jewelNum;//这天的宝石
+    public SignData()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class UseLevelDate
+{
+    public List<LevelData> useLevelNumList = new List<LevelData>();
+    public UseLevelDate()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class UseSignDate
+{
+    public List<SignData> useSignDatalist = new List<SignData>();
+    public UseSignDate()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class UseDataTimeDate
+{
+    public List<DataTimeData> useDataTimeDataList = new List<DataTimeData>();
+    public UseDataTimeDate()
+    {
+
+    }
+}
+
+[System.Serializable]
+public class Novice
+{
+    public int ballInt;
+    public int moneyInt;
+    public int tiaoZhanInt;
+    public int TiaoZhanWanInt;
+    public Novice()
+    {
+
+    }
+}
+
+public enum BallType
+{
+    none,
+    commonly,
+    HollowBall,
+    BankShot,
+    flopShot,
+    Buzzer
+}
+
+public enum LevelType
+{
+    none,
+    TimeLimit,
+    death,
+    Insane,
+    SpecialBall,
+    classics = none
+}
+
+public enum levelBallType
+{
+    none,
+    fensshu,
+    teshuqiu,
+    konXinTiaoZhan,
+    caBanTiaoZhan
+}
+
+public enum BallUnlockType
+{
+    ballDay,
+    continuityPeculiar,
+    DouBleTeShu,
+    kongXin,
+    GaoPao,
+    YaShao,
+    CaBan,
+    scoreBall,
+    Double_kongxin,
+    Double_caban,
+    Double_gaopao,
+    Double_yashao,
+    Doublke_day,
+    Input_Num,
+    LeiJiTeShu,
+    JieSuo,
+    jewelBall = 20,
+    missionBall
+}
+
+public enum VidoType
+{
+    GameOver,
+    GameTwo,
+    ShopTwo
 }

@@ -331,7 +331,7 @@ public class StarPanel : UiContro
 
         uicon = GameObject.Find("Canvas").GetComponent<UiContro>();
         starButton.onClick.AddListener(starButtonOnclick);
-        recordButton.onClick.AddListener(restoreButtonOnclick);
+        recordButton.onClick.AddListener(resButtonOnclick);
         shopButton.onClick.AddListener(ShopButtonOnclick);
         ranHingButton.onClick.AddListener(RanHingButtonOnClick);
         AuidoButton.onClick.AddListener(auidoButtonOnclick);
