@@ -149,9 +149,11 @@ public static class Scene
         }
 
         GameObject canvas = Make("Canvas", null, typeof(Canvas), typeof(UiContro));
+        // The game screen is left open in the scene, so its GameControer.Awake finds "jewel" while it
+        // is still shown (StarPanel: it must be active when Awake runs); the canvas's Start closes it.
         foreach (var panel in Panels)
         {
-            GameObject root = Ui(canvas.transform, "!" + panel.name + ":" + panel.own, panel.script);
+            GameObject root = Ui(canvas.transform, (panel.name == "GamePanel" ? "" : "!") + panel.name + ":" + panel.own, panel.script);
             foreach (string part in panel.parts.Split(", "))
             {
                 Ui(root.transform, part);

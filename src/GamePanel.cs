@@ -459,7 +459,7 @@ public class GamePanel : UiContro
         GameControer.everyJewelnum = 0;
         mission_zero();
         GameControer.game_levelBallType = levelBallType.none;
-        StringMessage.instans.dateTimeSatr(System.DateTime.Now, 1);
+        StringMessage.instans.dateTimeSatr(System.DateTime.Now, 2);
         if(GameControer.game_levelType!= LevelType.none)
         {
             // Leaving a goal level from the pause menu counts as no win.

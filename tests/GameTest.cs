@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -8,7 +9,7 @@ using Xunit;
 
 // Each test starts as a fresh launch: the game's statics as they stand at launch, empty
 // PlayerPrefs, a new scene with its Awake, OnEnable and Start run.
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     static Dictionary<FieldInfo, object> launchStatics;
 
@@ -22,6 +23,7 @@ public abstract class GameTest
         {
             launchStatics = fields.ToDictionary(f => f, f => f.GetValue(null));
         }
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Host.Reset();
         foreach (var pair in launchStatics)
         {
@@ -31,8 +33,9 @@ public abstract class GameTest
         Host.Frame();
     }
 
-    protected static GameObject Find(string path)
+    // Unity logs what the game's code throws and plays on; a test fails on it.
+    public void Dispose()
     {
-        return GameObject.Find(path);
+        Assert.Empty(Host.Errors);
     }
 }

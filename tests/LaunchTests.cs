@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LaunchTests : GameTest
@@ -14,5 +15,9 @@ public class LaunchTests : GameTest
         Assert.True(Scene.Panel("StarPanel").activeSelf);
         Assert.False(Scene.Panel("GamePanel").activeSelf);
         Assert.Equal("0", Scene.Read("Canvas/StarPanel/jewelText"));
+        // The config's times lie in the past: sign-in open, challenge hint shown, gift ready.
+        Assert.NotNull(GameObject.Find("Canvas/StarPanel/SignButton"));
+        Assert.NotNull(GameObject.Find("Canvas/StarPanel/RanhingButton/HongDianGame"));
+        Assert.True(GameObject.Find("Canvas/StarPanel/Giftbag/Giftbag").GetComponent<Button>().interactable);
     }
 }

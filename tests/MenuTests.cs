@@ -1,0 +1,330 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuTests : GameTest
+{
+    const string Levels = "Canvas/RanhingPanel/level/Prop_01/Model/";
+    const string Signs = "Canvas/SignInPanel/Sign/Prop_01/Model/";
+
+    // A tap on a button, then the frames its tweens and delays need.
+    static void Tap(string path)
+    {
+        Scene.Click(path);
+        Host.Run(1f);
+    }
+
+    static T Get<T>(string path) where T : Component
+    {
+        return GameObject.Find(path).GetComponent<T>();
+    }
+
+    static bool Shown(string path)
+    {
+        return GameObject.Find(path) != null;
+    }
+
+    // Saved time entries: 0 daily challenge, 1 sign-in, 3 gift bag.
+    static void SetTime(int entry, DateTime time)
+    {
+        StringMessage.instans.dateTimeSatr(time, entry);
+    }
+
+    static void Swish()
+    {
+        Scene.Pass(Scene.ActiveHoop());
+        Host.Frame();
+        Host.Run(1.2f);
+    }
+
+    static void BankShot()
+    {
+        GameObject hoop = Scene.ActiveHoop();
+        Scene.Hit(Scene.Part(hoop, "Board"));
+        Host.Frame();
+        Scene.Pass(hoop);
+        Host.Frame();
+        Host.Run(1.2f);
+    }
+
+    static void LeaveRound()
+    {
+        Tap("Canvas/GamePanel/pauseButton");
+        Tap("Canvas/GamePanel/Pause/Quit");
+        Host.Run(1f);
+    }
+
+    // The menu's challenge button, a level of the list, the prompt's start button.
+    static void PlayLevel(int item)
+    {
+        Tap("Canvas/StarPanel/RanhingButton");
+        Tap(Levels + "MissionItem" + item);
+        Tap("Canvas/RanhingPanel/TipPanel/PlayerButton");
+    }
+
+    [Fact]
+    public void ChallengeLevelPlayedStartsRoundInItsModeWithTargetShown()
+    {
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.Equal("Death", Scene.Read(Levels + "MissionItem2/NameText"));
+        Assert.Equal("0/50", Scene.Read(Levels + "MissionItem2/NumText"));
+        Assert.Equal(50, Get<Slider>(Levels + "MissionItem2/Slider").maxValue);
+
+        Tap(Levels + "MissionItem2");
+        Assert.Equal("Avoid the spikes and score 5 points", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
+        Tap("Canvas/RanhingPanel/TipPanel/PlayerButton");
+
+        Assert.True(Scene.Panel("GamePanel").activeSelf);
+        Assert.False(Shown("Canvas/RanhingPanel/TipPanel"));
+        Assert.Equal("0/5", Scene.Read("Canvas/GamePanel/MissionShowText"));
+        Assert.Equal("Death", Scene.Read("Canvas/GamePanel/MissionTipText"));
+        Assert.False(Shown("Canvas/GamePanel/Slider"));
+        Assert.True(Shown("jianCi/upDown"));
+        Swish();
+        Assert.Equal("1/5", Scene.Read("Canvas/GamePanel/MissionShowText"));
+    }
+
+    [Fact]
+    public void ChallengeWonPaysJewelsSavesProgressAndArmsNextGoal()
+    {
+        PlayLevel(4);
+        Assert.Equal("0/3", Scene.Read("Canvas/GamePanel/MissionShowText"));
+        Swish();
+        Swish();
+        Swish();
+        Assert.True(Shown("Canvas/GamePanel/WinPanel"));
+
+        Tap("Canvas/GamePanel/WinPanel/WinSurf/ContinueButton");
+        Host.Run(2f);
+        Assert.True(Scene.Panel("RanhingPanel").activeSelf);
+        Assert.Equal(100, PlayerPrefs.GetInt("jewelKey"));
+        Assert.Equal("100", Scene.Read("Canvas/RanhingPanel/gemImage/jewelText"));
+        Assert.Equal("10/50", Scene.Read(Levels + "MissionItem4/NumText"));
+        Assert.Contains("\"thisLevelNum\":10", PlayerPrefs.GetString("useLevelKey"));
+
+        Tap(Levels + "MissionItem4");
+        Assert.Equal("Bank only: make 3 bank shots", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
+    }
+
+    [Fact]
+    public void ChallengeFailedOffersContinueAndReturn()
+    {
+        PlayLevel(4);
+        Swish();
+        BankShot();
+        Assert.True(Shown("Canvas/GamePanel/FailPanel"));
+        Assert.Equal("1/3", Scene.Read("Canvas/GamePanel/FailPanel/WinSurf/num_text"));
+
+        Tap("Canvas/GamePanel/FailPanel/WinSurf/ContinueButton");
+        Assert.False(Shown("Canvas/GamePanel/FailPanel"));
+        Assert.Equal("0/3", Scene.Read("Canvas/GamePanel/MissionShowText"));
+
+        Swish();
+        BankShot();
+        Tap("Canvas/GamePanel/FailPanel/WinSurf/ReturnButton");
+        Assert.True(Scene.Panel("RanhingPanel").activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));
+        Assert.Equal("0/50", Scene.Read(Levels + "MissionItem4/NumText"));
+    }
+
+    [Fact]
+    public void ChallengeListShowsSavedProgressArmsGoalByProgressAndClosesFinishedLevels()
+    {
+        StringMessage.instans.useLevelDate.useLevelNumList[0].thisLevelNum = 20;
+        StringMessage.instans.useLevelDate.useLevelNumList[1].thisLevelNum = 50;
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.Equal("20/50", Scene.Read(Levels + "MissionItem1/NumText"));
+        Assert.Equal(20, Get<Slider>(Levels + "MissionItem1/Slider").value);
+        Assert.True(Get<Button>(Levels + "MissionItem1").interactable);
+        Assert.False(Get<Button>(Levels + "MissionItem2").interactable);
+
+        Tap(Levels + "MissionItem1");
+        Assert.Equal("Make 5 special shots before time runs out", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
+        Tap("Canvas/RanhingPanel/TipPanel/GiveButton");
+        Assert.False(Shown("Canvas/RanhingPanel/TipPanel"));
+    }
+
+    // Starts the daily challenge from its tile, leaves the round and comes back to the list.
+    static void PlayDaily()
+    {
+        Tap("Canvas/RanhingPanel/Daily");
+        Assert.Equal("Time limit: score 10 points", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
+        Tap("Canvas/RanhingPanel/TipPanel/PlayerButton");
+        Assert.Equal("0/10", Scene.Read("Canvas/GamePanel/MissionShowText"));
+        LeaveRound();
+        Tap("Canvas/StarPanel/RanhingButton");
+    }
+
+    [Fact]
+    public void DailyChallengeGivesThreeTriesThenLocksUntilADayHasPassed()
+    {
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        Assert.Equal("Time limit: score 10 points", Scene.Read("Canvas/RanhingPanel/Daily/Text"));
+        PlayDaily();
+        Assert.Equal("2", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        PlayDaily();
+        PlayDaily();
+
+        Assert.Equal(0, PlayerPrefs.GetInt("count_numKey"));
+        Assert.Equal("0", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        Assert.False(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
+        Assert.True(Shown("Canvas/RanhingPanel/Daily/Daily_01"));
+        Assert.StartsWith("23:59:", Scene.Read("Canvas/RanhingPanel/Daily/Time"));
+
+        SetTime(0, DateTime.Now.AddHours(-25));
+        Tap("Canvas/RanhingPanel/ReturnButton");
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
+        Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+    }
+
+    [Fact]
+    public void DailyCountdownRunsDownAndItsEndGivesThreeTriesBack()
+    {
+        PlayerPrefs.SetInt("count_numKey", 0);
+        SetTime(0, DateTime.Now.AddSeconds(-86397));
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.False(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
+        Assert.Equal("0", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        Assert.StartsWith("00:00:0", Scene.Read("Canvas/RanhingPanel/Daily/Time"));
+
+        Host.Run(3f);
+        Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
+        Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        Assert.Equal(3, PlayerPrefs.GetInt("count_numKey"));
+    }
+
+    [Fact]
+    public void SigningInPaysTheDayAndHidesTheMenuSignButton()
+    {
+        Tap("Canvas/StarPanel/SignButton");
+        Assert.Equal("50", Scene.Read(Signs + "SignItem1/NumText"));
+        Assert.True(Get<Button>(Signs + "SignItem1").interactable);
+        Assert.True(Shown(Signs + "SignItem2/Lock"));
+
+        Tap(Signs + "SignItem1");
+        Assert.Equal(50, PlayerPrefs.GetInt("jewelKey"));
+        Assert.Equal("50", Scene.Read("Canvas/SignInPanel/gemImage/jewelText"));
+        Assert.True(Shown(Signs + "SignItem1/Signed"));
+        Assert.Equal(DateTime.Now.Day, StringMessage.instans.useDataTimeData.useDataTimeDataList[1].day);
+
+        Tap("Canvas/SignInPanel/ReturnButton");
+        Assert.True(Scene.Panel("StarPanel").activeSelf);
+        Assert.False(Shown("Canvas/StarPanel/SignButton"));
+    }
+
+    // Opens the sign-in page with the saved sign-in time (entry 1) set to the given moment.
+    static void OpenSignIn(DateTime lastSignIn)
+    {
+        SetTime(1, lastSignIn);
+        UiContro canvas = GameObject.Find("Canvas").GetComponent<UiContro>();
+        canvas.PanelPoP("StarPanel");
+        canvas.PanelPoP("SignInPanel");
+        Host.Run(1f);
+    }
+
+    [Fact]
+    public void SignInStreakHoldsOnTheSameDayStepsOnceOnTheNextAndRestartsAfterAGap()
+    {
+        OpenSignIn(new DateTime(2020, 1, 1));
+        Tap(Signs + "SignItem1");
+        OpenSignIn(DateTime.Now);
+        Assert.Equal(0, PlayerPrefs.GetInt("doubledayKey"));
+        Assert.True(Shown(Signs + "SignItem1/Signed"));
+        Assert.True(Shown(Signs + "SignItem2/Lock"));
+        Tap(Signs + "SignItem1");
+        Assert.Equal(50, PlayerPrefs.GetInt("jewelKey"));
+
+        OpenSignIn(DateTime.Now.AddDays(-1));
+        OpenSignIn(DateTime.Now.AddDays(-1));
+        Assert.Equal(1, PlayerPrefs.GetInt("doubledayKey"));
+        Assert.True(Get<Button>(Signs + "SignItem2").interactable);
+        Assert.False(Shown(Signs + "SignItem2/Lock"));
+        Tap(Signs + "SignItem2");
+        Assert.Equal(150, PlayerPrefs.GetInt("jewelKey"));
+
+        OpenSignIn(DateTime.Now.AddDays(-3));
+        Assert.Equal(0, PlayerPrefs.GetInt("doubledayKey"));
+        Assert.True(Get<Button>(Signs + "SignItem1").interactable);
+        Assert.False(Shown(Signs + "SignItem1/Signed"));
+        Assert.True(Shown(Signs + "SignItem2/Lock"));
+
+        // From day 4 to the last day (5), then round to day 0 keeping the days signed.
+        PlayerPrefs.SetInt("doubledayKey", 4);
+        OpenSignIn(DateTime.Now.AddDays(-1));
+        Tap(Signs + "SignItem6");
+        OpenSignIn(DateTime.Now.AddDays(-1));
+        Assert.Equal(0, PlayerPrefs.GetInt("doubledayKey"));
+        Assert.True(Shown(Signs + "SignItem6/Signed"));
+        Assert.True(Get<Button>(Signs + "SignItem1").interactable);
+    }
+
+    [Fact]
+    public void RecordButtonOpensRecordsWithSavedTotals()
+    {
+        PlayerPrefs.SetInt("gameKey", 7);
+        PlayerPrefs.SetInt("commonlyKey", 10);
+        PlayerPrefs.SetInt("hollowKey", 4);
+        PlayerPrefs.SetInt("bankKey", 3);
+        PlayerPrefs.SetInt("flopShortKey", 2);
+        PlayerPrefs.SetInt("buzzerKey", 1);
+        PlayerPrefs.SetInt("doubleKey", 6);
+        Tap("Canvas/StarPanel/rosImage");
+
+        Assert.True(Scene.Panel("RecordPanel").activeSelf);
+        string totals = "Canvas/RecordPanel/totalNumText";
+        Assert.Equal("7", Scene.Read(totals));
+        Assert.Equal("20", Scene.Read(totals + "/goalsNumText"));
+        Assert.Equal("4", Scene.Read(totals + "/hollowNumText"));
+        Assert.Equal("3", Scene.Read(totals + "/bankNumText"));
+        Assert.Equal("2", Scene.Read(totals + "/flopNumText"));
+        Assert.Equal("1", Scene.Read(totals + "/buzzerNumText"));
+        Assert.Equal("6", Scene.Read(totals + "/doubleNumText"));
+    }
+
+    [Fact]
+    public void GiftBagPays200ThenCountsDownFourHours()
+    {
+        string gift = "Canvas/StarPanel/Giftbag/Giftbag";
+        Assert.True(Get<Button>(gift).interactable);
+        Tap(gift);
+        Host.Run(2f);
+        Assert.Equal(200, PlayerPrefs.GetInt("jewelKey"));
+        Assert.Equal("200", Scene.Read("Canvas/StarPanel/jewelText"));
+        Assert.False(Get<Button>(gift).interactable);
+        Assert.StartsWith("03:59:", Scene.Read("Canvas/StarPanel/Giftbag/Text"));
+
+        SetTime(3, DateTime.Now.AddHours(-4).AddSeconds(-1));
+        Tap("Canvas/StarPanel/rosImage");
+        Tap("Canvas/RecordPanel/ReturmButton");
+        Assert.True(Get<Button>(gift).interactable);
+    }
+
+    [Fact]
+    public void StringMessageSavesItsListsAndANewInstanceReadsThemBack()
+    {
+        StringMessage saved = StringMessage.instans;
+        GameCofig config = Resources.Load<GameCofig>("GameConfig");
+        Assert.Equal(config.levelList.Count, saved.useLevelDate.useLevelNumList.Count);
+        Assert.Equal(config.signData_list.Count, saved.useSignDate.useSignDatalist.Count);
+        Assert.Equal(4, saved.useDataTimeData.useDataTimeDataList.Count);
+
+        saved.addLevelNum(LevelType.death);
+        saved.addLevelNumSipnOncick(0);
+        saved.dateTimeSatr(new DateTime(2024, 2, 29, 13, 14, 15), 2);
+        // Unsaved changes in memory: the new instance must take the saved values.
+        saved.useLevelDate.useLevelNumList[1].thisLevelNum = 0;
+        saved.useSignDate.useSignDatalist[0].Is_spine = false;
+        saved.useDataTimeData.useDataTimeDataList[2].day = 1;
+
+        StringMessage read = new StringMessage();
+        Assert.Equal(10, read.useLevelDate.useLevelNumList[1].thisLevelNum);
+        Assert.Equal(0, read.useLevelDate.useLevelNumList[0].thisLevelNum);
+        Assert.True(read.useSignDate.useSignDatalist[0].Is_spine);
+        Assert.False(read.useSignDate.useSignDatalist[0].Is_enable);
+        DataTimeData time = read.useDataTimeData.useDataTimeDataList[2];
+        Assert.Equal((2024, 2, 29, 13, 14, 15), (time.year, time.month, time.day, time.time, time.branch, time.second));
+    }
+}
