@@ -129,66 +129,52 @@ namespace DG.Tweening
 
         public static Tweener DOColor(this Material m, Color endValue, float duration)
         {
-            return Make(m, duration, () =>
-            {
-                Color s = m.color;
-                return f => m.color = Lerp(s, endValue, f);
-            });
+            return ColorTo(m, () => m.color, c => m.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this Material m, float endValue, float duration)
         {
-            return Make(m, duration, () =>
-            {
-                float s = m.color.a;
-                return f =>
-                {
-                    Color c = m.color;
-                    m.color = new Color(c.r, c.g, c.b, Lerp(s, endValue, f));
-                };
-            });
+            return FadeTo(m, () => m.color, c => m.color = c, endValue, duration);
         }
 
         public static Tweener DOColor(this SpriteRenderer r, Color endValue, float duration)
         {
-            return Make(r, duration, () =>
-            {
-                Color s = r.color;
-                return f => r.color = Lerp(s, endValue, f);
-            });
+            return ColorTo(r, () => r.color, c => r.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this SpriteRenderer r, float endValue, float duration)
         {
-            return Make(r, duration, () =>
-            {
-                float s = r.color.a;
-                return f =>
-                {
-                    Color c = r.color;
-                    r.color = new Color(c.r, c.g, c.b, Lerp(s, endValue, f));
-                };
-            });
+            return FadeTo(r, () => r.color, c => r.color = c, endValue, duration);
         }
 
         public static Tweener DOColor(this Image i, Color endValue, float duration)
         {
-            return Make(i, duration, () =>
-            {
-                Color s = i.color;
-                return f => i.color = Lerp(s, endValue, f);
-            });
+            return ColorTo(i, () => i.color, c => i.color = c, endValue, duration);
         }
 
         public static Tweener DOFade(this Image i, float endValue, float duration)
         {
-            return Make(i, duration, () =>
+            return FadeTo(i, () => i.color, c => i.color = c, endValue, duration);
+        }
+
+        static Tweener ColorTo(UnityEngine.Object target, Func<Color> get, Action<Color> set, Color endValue, float duration)
+        {
+            return Make(target, duration, () =>
             {
-                float s = i.color.a;
+                Color s = get();
+                return f => set(Lerp(s, endValue, f));
+            });
+        }
+
+        static Tweener FadeTo(UnityEngine.Object target, Func<Color> get, Action<Color> set, float endValue, float duration)
+        {
+            return Make(target, duration, () =>
+            {
+                float s = get().a;
                 return f =>
                 {
-                    Color c = i.color;
-                    i.color = new Color(c.r, c.g, c.b, Lerp(s, endValue, f));
+                    Color c = get();
+                    set(new Color(c.r, c.g, c.b, Lerp(s, endValue, f)));
                 };
             });
         }
