@@ -108,6 +108,24 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void ChallengeWinRewardDoubledByAWatchedAd()
+    {
+        PlayLevel(4);
+        Swish();
+        Swish();
+        Swish();
+        Tap("Canvas/GamePanel/WinPanel/WinSurf/ContinueButton_1");
+        Assert.True(Scene.Panel("AdvertisementTip").activeSelf);
+        Assert.True(Shown("Canvas/GamePanel/WinPanel"));
+
+        Polymer.PolyBaseApi.SetRewardReady(true);
+        Tap("Canvas/GamePanel/WinPanel/WinSurf/ContinueButton_1");
+        Host.Run(2f);
+        Assert.True(Scene.Panel("RanhingPanel").activeSelf);
+        Assert.Equal(200, PlayerPrefs.GetInt("jewelKey"));
+    }
+
+    [Fact]
     public void ChallengeFailedOffersContinueAndReturn()
     {
         PlayLevel(4);
