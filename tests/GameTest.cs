@@ -33,6 +33,33 @@ public abstract class GameTest : System.IDisposable
         Host.Frame();
     }
 
+    // A tap on a button, then the frames its tweens and delays need.
+    protected static void Tap(string path)
+    {
+        Scene.Click(path);
+        Host.Run(1f);
+    }
+
+    protected static bool Shown(string path)
+    {
+        return GameObject.Find(path) != null;
+    }
+
+    // A basket through the hoop in play after touching its Board or Rim (null: a swish); at a
+    // speed of 50 or more it counts as a high shot. Then the hoops swap.
+    protected static void Basket(string touched = null, float speed = 0)
+    {
+        GameObject hoop = Scene.ActiveHoop();
+        if (touched != null)
+        {
+            Scene.Hit(Scene.Part(hoop, touched));
+            Host.Frame();
+        }
+        Scene.Ball().GetComponent<Rigidbody>().velocity = new Vector3(0, -speed, 0);
+        Scene.Pass(hoop);
+        Host.Run(1.1f);
+    }
+
     // Unity logs what the game's code throws and plays on; a test fails on it.
     public void Dispose()
     {

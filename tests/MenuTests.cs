@@ -8,44 +8,15 @@ public class MenuTests : GameTest
     const string Levels = "Canvas/RanhingPanel/level/Prop_01/Model/";
     const string Signs = "Canvas/SignInPanel/Sign/Prop_01/Model/";
 
-    // A tap on a button, then the frames its tweens and delays need.
-    static void Tap(string path)
-    {
-        Scene.Click(path);
-        Host.Run(1f);
-    }
-
     static T Get<T>(string path) where T : Component
     {
         return GameObject.Find(path).GetComponent<T>();
-    }
-
-    static bool Shown(string path)
-    {
-        return GameObject.Find(path) != null;
     }
 
     // Saved time entries: 0 daily challenge, 1 sign-in, 3 gift bag.
     static void SetTime(int entry, DateTime time)
     {
         StringMessage.instans.dateTimeSatr(time, entry);
-    }
-
-    static void Swish()
-    {
-        Scene.Pass(Scene.ActiveHoop());
-        Host.Frame();
-        Host.Run(1.2f);
-    }
-
-    static void BankShot()
-    {
-        GameObject hoop = Scene.ActiveHoop();
-        Scene.Hit(Scene.Part(hoop, "Board"));
-        Host.Frame();
-        Scene.Pass(hoop);
-        Host.Frame();
-        Host.Run(1.2f);
     }
 
     static void LeaveRound()
@@ -81,7 +52,7 @@ public class MenuTests : GameTest
         Assert.Equal("Death", Scene.Read("Canvas/GamePanel/MissionTipText"));
         Assert.False(Shown("Canvas/GamePanel/Slider"));
         Assert.True(Shown("jianCi/upDown"));
-        Swish();
+        Basket();
         Assert.Equal("1/5", Scene.Read("Canvas/GamePanel/MissionShowText"));
     }
 
@@ -90,9 +61,9 @@ public class MenuTests : GameTest
     {
         PlayLevel(4);
         Assert.Equal("0/3", Scene.Read("Canvas/GamePanel/MissionShowText"));
-        Swish();
-        Swish();
-        Swish();
+        Basket();
+        Basket();
+        Basket();
         Assert.True(Shown("Canvas/GamePanel/WinPanel"));
 
         Tap("Canvas/GamePanel/WinPanel/WinSurf/ContinueButton");
@@ -111,9 +82,9 @@ public class MenuTests : GameTest
     public void ChallengeWinRewardDoubledByAWatchedAd()
     {
         PlayLevel(4);
-        Swish();
-        Swish();
-        Swish();
+        Basket();
+        Basket();
+        Basket();
         Tap("Canvas/GamePanel/WinPanel/WinSurf/ContinueButton_1");
         Assert.True(Scene.Panel("AdvertisementTip").activeSelf);
         Assert.True(Shown("Canvas/GamePanel/WinPanel"));
@@ -129,8 +100,8 @@ public class MenuTests : GameTest
     public void ChallengeFailedOffersContinueAndReturn()
     {
         PlayLevel(4);
-        Swish();
-        BankShot();
+        Basket();
+        Basket("Board");
         Assert.True(Shown("Canvas/GamePanel/FailPanel"));
         Assert.Equal("1/3", Scene.Read("Canvas/GamePanel/FailPanel/WinSurf/num_text"));
 
@@ -138,8 +109,8 @@ public class MenuTests : GameTest
         Assert.False(Shown("Canvas/GamePanel/FailPanel"));
         Assert.Equal("0/3", Scene.Read("Canvas/GamePanel/MissionShowText"));
 
-        Swish();
-        BankShot();
+        Basket();
+        Basket("Board");
         Tap("Canvas/GamePanel/FailPanel/WinSurf/ReturnButton");
         Assert.True(Scene.Panel("RanhingPanel").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));

@@ -305,21 +305,6 @@ public class RoundTests : GameTest
         Host.Run(0.5f);
     }
 
-    // A basket through the hoop in play after touching its Board or Rim (null: a swish); at a
-    // speed of 50 or more it counts as a high shot. Then the hoops swap.
-    static void Basket(string touched = null, float speed = 0)
-    {
-        GameObject hoop = Scene.ActiveHoop();
-        if (touched != null)
-        {
-            Scene.Hit(Scene.Part(hoop, touched));
-            Host.Frame();
-        }
-        Scene.Ball().GetComponent<Rigidbody>().velocity = new Vector3(0, -speed, 0);
-        Scene.Pass(hoop);
-        Host.Run(1.1f);
-    }
-
     // Frames until the game shows its time-up mask.
     static void RunOutClock()
     {

@@ -17,20 +17,9 @@ public class ShopTests : GameTest
         Host.Run(1f);
     }
 
-    static void ClickAndWait(string path)
-    {
-        Scene.Click(path);
-        Host.Run(1f);
-    }
-
     static bool Locked(string item)
     {
         return GameObject.Find(item).transform.Find("Lock").gameObject.activeSelf;
-    }
-
-    static bool Shown(string path)
-    {
-        return GameObject.Find(path) != null;
     }
 
     // Job 8: the lists show lock state, counters and the chosen ball.
@@ -55,11 +44,11 @@ public class ShopTests : GameTest
         PlayerPrefs.SetInt("maxScortKey", 20);
         OpenShop();
         Assert.False(Locked(Balls + "levelModel/BallItem5"));
-        ClickAndWait(Balls + "levelModel/BallItem5");
+        Tap(Balls + "levelModel/BallItem5");
         Assert.Equal(5, PlayerPrefs.GetInt("ballDataIdKey"));
         Assert.True(GameObject.Find(Balls + "levelModel/BallItem5").GetComponent<Toggle>().isOn);
         Assert.False(GameObject.Find(Balls + "levelModel/BallItem1").GetComponent<Toggle>().isOn);
-        ClickAndWait(Shop + "Exit");
+        Tap(Shop + "Exit");
         Scene.Click("Canvas/StarPanel/bg");
         Host.Run(0.5f);
         Assert.True(Scene.Panel("GamePanel").activeSelf);
@@ -72,9 +61,9 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 3000);
         OpenShop();
-        ClickAndWait(Balls + "ShowModel/BallItem25");
+        Tap(Balls + "ShowModel/BallItem25");
         Assert.True(Shown(Shop + "TipPanel"));
-        ClickAndWait(Shop + "TipPanel/BuyButton");
+        Tap(Shop + "TipPanel/BuyButton");
         Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));
         Assert.Equal("0", Scene.Read(Shop + "JewelText"));
         Assert.False(Locked(Balls + "ShowModel/BallItem25"));
@@ -88,8 +77,8 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 2999);
         OpenShop();
-        ClickAndWait(Balls + "ShowModel/BallItem25");
-        ClickAndWait(Shop + "TipPanel/BuyButton");
+        Tap(Balls + "ShowModel/BallItem25");
+        Tap(Shop + "TipPanel/BuyButton");
         Assert.True(Shown(Shop + "TipNoPanel"));
         Assert.False(Shown(Shop + "TipPanel"));
         Assert.Equal(2999, PlayerPrefs.GetInt("jewelKey"));
@@ -102,17 +91,17 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("gameKey", 2);
         OpenShop();
-        ClickAndWait(Balls + "levelModel/BallItem2");
+        Tap(Balls + "levelModel/BallItem2");
         Slider slider = GameObject.Find(Shop + "ShowPanel/ShowSlider").GetComponent<Slider>();
         Assert.Equal(2, slider.value);
         Assert.Equal(3, slider.maxValue);
         Assert.Equal(GameControer._GameCofig.ballList[1].EnglishBallUnlovk, Scene.Read(Shop + "ShowPanel/tip"));
-        ClickAndWait(Shop + "ShowPanel/ShowButton");
+        Tap(Shop + "ShowPanel/ShowButton");
         Assert.False(Shown(Shop + "ShowPanel"));
 
-        ClickAndWait(Balls + "missionModel/BallItem34");
+        Tap(Balls + "missionModel/BallItem34");
         Assert.True(Shown(Shop + "TaskPanel"));
-        ClickAndWait(Shop + "TaskPanel/TaskButton");
+        Tap(Shop + "TaskPanel/TaskButton");
         Assert.True(Scene.Panel("RanhingPanel").activeSelf);
         Assert.False(Scene.Panel("ShopPanel").activeSelf);
         Assert.Equal("Ball1", Scene.Ball().name);
@@ -124,13 +113,13 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("maxScortKey", 20);
         OpenShop();
-        ClickAndWait(Shop + "Exit");
+        Tap(Shop + "Exit");
         Assert.True(Shown("Canvas/StarPanel/Guide/ShopButton"));
-        ClickAndWait("Canvas/StarPanel/Guide/ShopButton");
-        ClickAndWait(Shop + "Guide_1/Ball_1");
+        Tap("Canvas/StarPanel/Guide/ShopButton");
+        Tap(Shop + "Guide_1/Ball_1");
         Assert.Equal(5, PlayerPrefs.GetInt("ballDataIdKey"));
         Assert.False(Shown(Shop + "Guide_1"));
-        ClickAndWait(Shop + "Exit");
+        Tap(Shop + "Exit");
         Assert.False(Shown("Canvas/StarPanel/Guide"));
         Assert.Equal("Ball5", Scene.Ball().name);
     }
@@ -141,9 +130,9 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 3000);
         OpenShop();
-        ClickAndWait(Shop + "Guide_1/BallBuy_2");
+        Tap(Shop + "Guide_1/BallBuy_2");
         Assert.False(Shown(Shop + "Guide_1"));
-        ClickAndWait(Shop + "TipPanel/BuyButton");
+        Tap(Shop + "TipPanel/BuyButton");
         Assert.False(Locked(Balls + "ShowModel/BallItem25"));
         Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));
     }
@@ -154,11 +143,11 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 2500);
         OpenShop();
-        ClickAndWait(Themes + "ThemeItem2");
-        ClickAndWait(Shop + "TipPanel/BuyButton");
+        Tap(Themes + "ThemeItem2");
+        Tap(Shop + "TipPanel/BuyButton");
         Assert.Equal(500, PlayerPrefs.GetInt("jewelKey"));
         Assert.False(Locked(Themes + "ThemeItem2"));
-        ClickAndWait(Themes + "ThemeItem2");
+        Tap(Themes + "ThemeItem2");
         Assert.Equal(2, PlayerPrefs.GetInt("themeDataiDkey"));
         Assert.True(GameObject.Find(Themes + "ThemeItem2").GetComponent<Toggle>().isOn);
         Assert.False(GameObject.Find(Themes + "ThemeItem1").GetComponent<Toggle>().isOn);
@@ -170,9 +159,9 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 100);
         OpenShop();
-        ClickAndWait(Shop + "TopUp/Recharge_1/Image");
-        ClickAndWait(Shop + "TopUp/Recharge_2/Image");
-        ClickAndWait(Shop + "TopUp/Adblock");
+        Tap(Shop + "TopUp/Recharge_1/Image");
+        Tap(Shop + "TopUp/Recharge_2/Image");
+        Tap(Shop + "TopUp/Adblock");
         Assert.Equal(100, PlayerPrefs.GetInt("jewelKey"));
         Assert.Equal("100", Scene.Read(Shop + "JewelText"));
         Assert.False(PlayerPrefs.HasKey("CleanChaYe"));
@@ -192,7 +181,7 @@ public class ShopTests : GameTest
         Assert.Equal("shop_coins1", PolyBaseApi.LastSent);
 
         UnityPurchasing.PayNextPurchase = true;
-        ClickAndWait(Shop + "TopUp/Adblock");
+        Tap(Shop + "TopUp/Adblock");
         Assert.Equal(1, PlayerPrefs.GetInt("CleanChaYe"));
         Assert.True(PolyBaseApi.BannerRemoved);
         Assert.Equal("shop_ads", PolyBaseApi.LastSent);
@@ -203,9 +192,9 @@ public class ShopTests : GameTest
     public void NotEnoughPanelAdButtonShowsNoticeOrAddsJewelsForWatchedAd()
     {
         OpenShop();
-        ClickAndWait(Balls + "ShowModel/BallItem25");
-        ClickAndWait(Shop + "TipPanel/BuyButton");
-        ClickAndWait(Shop + "TipNoPanel/AdvertButton");
+        Tap(Balls + "ShowModel/BallItem25");
+        Tap(Shop + "TipPanel/BuyButton");
+        Tap(Shop + "TipNoPanel/AdvertButton");
         Assert.True(Scene.Panel("AdvertisementTip").activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));
 
@@ -232,7 +221,7 @@ public class ShopTests : GameTest
             Assert.Equal(volumes[i], sources[i].volume);
         }
 
-        ClickAndWait("Canvas/StarPanel/LoginFacebook");
+        Tap("Canvas/StarPanel/LoginFacebook");
         Assert.True(Scene.Panel("StarPanel").activeSelf);
     }
 
@@ -391,8 +380,8 @@ public class ShopTests : GameTest
     {
         PlayerPrefs.SetInt("jewelKey", 2999);
         OpenShop();
-        ClickAndWait(Themes + "ThemeItem3");
-        ClickAndWait(Shop + "TipPanel/BuyButton");
+        Tap(Themes + "ThemeItem3");
+        Tap(Shop + "TipPanel/BuyButton");
         Assert.True(Shown(Shop + "TipNoPanel"));
         Assert.Equal(2999, PlayerPrefs.GetInt("jewelKey"));
         Assert.True(Locked(Themes + "ThemeItem3"));
