@@ -225,7 +225,10 @@ public class GameControer : MonoBehaviour
         right_cloth = right_gameLan.transform.Find("BaskeNet/Plane").GetComponent<Cloth>();
         left_cloth = left_gameLan.transform.Find("BaskeNet/Plane").GetComponent<Cloth>();
         sdk_game = GameObject.Find("WindForceSdk");
-        jewelGame_obj = GameObject.Find("jewel");
+        if (jewelGame_obj == null)
+        {
+            jewelGame_obj = GameObject.Find("jewel");
+        }
 
     }
 

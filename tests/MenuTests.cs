@@ -37,6 +37,15 @@ public class MenuTests : GameTest
     [Fact]
     public void ChallengeLevelPlayedStartsRoundInItsModeWithTargetShown()
     {
+        // A classic round first, its jewel picked up: panels first opened while it is hidden
+        // keep the jewel found at launch.
+        StringMessage.instans.dateTimeSatr(DateTime.Now, 2);
+        RoundTests.StartRound();
+        Basket();
+        Host.Send(GameObject.Find("jewel"), "OnTriggerEnter", Scene.Ball().GetComponent<Collider>());
+        Host.Run(0.6f);
+        RoundTests.EndRound();
+        Tap("Canvas/EndPanel/Quit");
         Tap("Canvas/StarPanel/RanhingButton");
         Assert.Equal("Death", Scene.Read(Levels + "MissionItem2/NameText"));
         Assert.Equal("0/50", Scene.Read(Levels + "MissionItem2/NumText"));

@@ -299,7 +299,7 @@ public class RoundTests : GameTest
     }
 
     // From the menu: the start button, then the game screen after its short wait.
-    static void StartRound()
+    internal static void StartRound()
     {
         Scene.Click("Canvas/StarPanel/bg");
         Host.Run(0.5f);
@@ -320,7 +320,7 @@ public class RoundTests : GameTest
         Scene.Hit(GameObject.Find("group").GetComponent<Collider>());
     }
 
-    static void EndRound()
+    internal static void EndRound()
     {
         RunOutClock();
         Floor();
