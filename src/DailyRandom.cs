@@ -260,11 +260,11 @@ public class DailyRandom : UiContro
 			// Hours are not wrapped, so the starting 86399 shows as 23:59:59.
 			day_text.text = IsNumTwo(time_difference / 3600) + ":" + IsNumTwo(time_difference / 60 % 60) + ":" + IsNumTwo(time_difference % 60);
 			yield return new WaitForSeconds(1f);
-			// Checked after the wait, so the reset happens when the counter hits 1, one tick
-			// before the loop ends at 0.
+			// Checked after the wait, so the reset to state 2 with three tries happens when the
+			// counter hits 1, one tick before the loop ends at 0.
 			if (time_difference <= 1)
 			{
-				PlayerPrefs.SetInt(daily_numKey, 1);
+				PlayerPrefs.SetInt(daily_numKey, 2);
 				everyButton.interactable = true;
 				PlayerPrefs.SetInt(count_numKey, 3);
 				Num_text.text = PlayerPrefs.GetInt(count_numKey).ToString();

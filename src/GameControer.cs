@@ -360,6 +360,7 @@ public class GameControer : MonoBehaviour
         Double_gaoPaoNum = PlayerPrefs.GetInt(Double_gaopaoKey);
         Double_yaShaoNum = PlayerPrefs.GetInt(Double_yashaoKey);
         Double_InputNum = PlayerPrefs.GetInt(Double_InputKey);
+        Ranhing_num = PlayerPrefs.GetInt(ranhingKey);
     }
 
 

@@ -15,6 +15,12 @@ public abstract class GameTest : System.IDisposable
 
     protected GameTest()
     {
+        Launch(false);
+    }
+
+    // A relaunch keeps what the earlier launches saved.
+    protected static void Launch(bool relaunch)
+    {
         var fields = typeof(GameControer).Assembly.GetTypes()
             .Where(t => !t.IsGenericTypeDefinition)
             .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -24,7 +30,7 @@ public abstract class GameTest : System.IDisposable
             launchStatics = fields.ToDictionary(f => f, f => f.GetValue(null));
         }
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        Host.Reset();
+        Host.Reset(relaunch);
         foreach (var pair in launchStatics)
         {
             pair.Key.SetValue(null, pair.Value);

@@ -147,9 +147,9 @@ public class MenuTests : GameTest
     static void PlayDaily()
     {
         Tap("Canvas/RanhingPanel/Daily");
-        Assert.Equal("Time limit: score 10 points", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
+        Assert.Equal("Swish only: make 3 swish shots", Scene.Read("Canvas/RanhingPanel/TipPanel/missionText"));
         Tap("Canvas/RanhingPanel/TipPanel/PlayerButton");
-        Assert.Equal("0/10", Scene.Read("Canvas/GamePanel/MissionShowText"));
+        Assert.Equal("0/3", Scene.Read("Canvas/GamePanel/MissionShowText"));
         LeaveRound();
         Tap("Canvas/StarPanel/RanhingButton");
     }
@@ -157,9 +157,13 @@ public class MenuTests : GameTest
     [Fact]
     public void DailyChallengeGivesThreeTriesThenLocksUntilADayHasPassed()
     {
+        // Two dailies won before a relaunch: the tile goes on from the third.
+        PlayerPrefs.SetInt("ranhingKey", 2);
+        Launch(true);
         Tap("Canvas/StarPanel/RanhingButton");
         Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
-        Assert.Equal("Time limit: score 10 points", Scene.Read("Canvas/RanhingPanel/Daily/Text"));
+        Assert.Equal("Swish only: make 3 swish shots", Scene.Read("Canvas/RanhingPanel/Daily/Text"));
+        Assert.Equal(2, PlayerPrefs.GetInt("ranhingKey"));
         PlayDaily();
         Assert.Equal("2", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
         PlayDaily();
@@ -192,6 +196,13 @@ public class MenuTests : GameTest
         Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
         Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
         Assert.Equal(3, PlayerPrefs.GetInt("count_numKey"));
+
+        // Reopened after its end (the day it counted has passed), the tile stays open with three tries.
+        SetTime(0, DateTime.Now.AddDays(-1));
+        Tap("Canvas/RanhingPanel/ReturnButton");
+        Tap("Canvas/StarPanel/RanhingButton");
+        Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
+        Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
     }
 
     [Fact]

@@ -27,7 +27,8 @@ namespace UnityEngine
         static float fixedAcc;
         const float Fixed = 0.02f, Eps = 1e-4f;
 
-        public static void Reset()
+        // A relaunch (keepPrefs) keeps what the game saved, as a device keeps PlayerPrefs.
+        public static void Reset(bool keepPrefs = false)
         {
             foreach (var g in objects)
             {
@@ -37,7 +38,7 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); Errors.Clear();
             silent = false;
             fixedAcc = 0;
-            PlayerPrefs.DeleteAll();
+            if (!keepPrefs) PlayerPrefs.DeleteAll();
             Resources.cache.Clear();
             Time.Reset();
             Input.Clear();
