@@ -108,6 +108,7 @@ public static class Scene
         foreach (BallData data in config.ballList)
         {
             balls.Add(MakeBall(data.BallName, shelf.transform));
+            data.sprite = new Sprite { name = data.BallName };
         }
 
         // GameControer's own Start puts the saved ball on the court; its FixedUpdate runs the clock.

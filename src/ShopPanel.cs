@@ -243,6 +243,7 @@ public class ShopPanel : UiContro {
                 ResourcesTrue(theme_id);
                 int jewelN = kk - ResourcesTheme(theme_id).jewelNum;
                 PlayerPrefs.SetInt(jewelNumKey, jewelN);
+                jewelText.text = PlayerPrefs.GetInt(jewelNumKey).ToString();
                 Debug.Log("购买成功");
                 TipPanel.SetActive(false);
             }

@@ -22,6 +22,11 @@ public class ShopTests : GameTest
         return GameObject.Find(item).transform.Find("Lock").gameObject.activeSelf;
     }
 
+    static string Picture(string image)
+    {
+        return GameObject.Find(image).GetComponent<Image>().sprite?.name;
+    }
+
     // Job 8: the lists show lock state, counters and the chosen ball.
     [Fact]
     public void ShopListsBallsWithLockStateAndCounters()
@@ -31,6 +36,7 @@ public class ShopTests : GameTest
         Assert.True(GameObject.Find(Balls + "levelModel/BallItem1").GetComponent<Toggle>().isOn);
         Assert.True(Locked(Balls + "levelModel/BallItem2"));
         Assert.Equal("0/3", Scene.Read(Balls + "levelModel/BallItem2/NumText"));
+        Assert.Equal("Ball2", Picture(Balls + "levelModel/BallItem2/BallSprite"));
         Assert.Equal("3000", Scene.Read(Balls + "ShowModel/BallItem25/NumText"));
         Assert.Equal("1/24", Scene.Read(Balls + "levelText/Text"));
         Assert.Equal("0/9", Scene.Read(Balls + "ShowText/Text"));
@@ -95,6 +101,7 @@ public class ShopTests : GameTest
         Slider slider = GameObject.Find(Shop + "ShowPanel/ShowSlider").GetComponent<Slider>();
         Assert.Equal(2, slider.value);
         Assert.Equal(3, slider.maxValue);
+        Assert.Equal("Ball2", Picture(Shop + "ShowPanel/BallSprite"));
         Assert.Equal(GameControer._GameCofig.ballList[1].EnglishBallUnlovk, Scene.Read(Shop + "ShowPanel/tip"));
         Tap(Shop + "ShowPanel/ShowButton");
         Assert.False(Shown(Shop + "ShowPanel"));
@@ -146,6 +153,7 @@ public class ShopTests : GameTest
         Tap(Themes + "ThemeItem2");
         Tap(Shop + "TipPanel/BuyButton");
         Assert.Equal(500, PlayerPrefs.GetInt("jewelKey"));
+        Assert.Equal("500", Scene.Read(Shop + "JewelText"));
         Assert.False(Locked(Themes + "ThemeItem2"));
         Tap(Themes + "ThemeItem2");
         Assert.Equal(2, PlayerPrefs.GetInt("themeDataiDkey"));
