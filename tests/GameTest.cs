@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -49,6 +50,12 @@ public abstract class GameTest : System.IDisposable
     protected static bool Shown(string path)
     {
         return GameObject.Find(path) != null;
+    }
+
+    // The name of the sprite an Image at a path shows, null when it has none.
+    protected static string Picture(string path)
+    {
+        return GameObject.Find(path).GetComponent<Image>().sprite?.name;
     }
 
     // A basket through the hoop in play after touching its Board or Rim (null: a swish); at a

@@ -175,7 +175,14 @@ public class MenuTests : GameTest
         Assert.True(Shown("Canvas/RanhingPanel/Daily/Daily_01"));
         Assert.StartsWith("23:59:", Scene.Read("Canvas/RanhingPanel/Daily/Time"));
 
-        SetTime(0, DateTime.Now.AddHours(-25));
+        ReopenDailyLockedAt(DateTime.Now.AddHours(-25));
+    }
+
+    // The list closed and reopened with the day's lock started at that time: a day on, the tile
+    // is open with three tries.
+    static void ReopenDailyLockedAt(DateTime locked)
+    {
+        SetTime(0, locked);
         Tap("Canvas/RanhingPanel/ReturnButton");
         Tap("Canvas/StarPanel/RanhingButton");
         Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
@@ -197,12 +204,8 @@ public class MenuTests : GameTest
         Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
         Assert.Equal(3, PlayerPrefs.GetInt("count_numKey"));
 
-        // Reopened after its end (the day it counted has passed), the tile stays open with three tries.
-        SetTime(0, DateTime.Now.AddDays(-1));
-        Tap("Canvas/RanhingPanel/ReturnButton");
-        Tap("Canvas/StarPanel/RanhingButton");
-        Assert.True(Get<Button>("Canvas/RanhingPanel/Daily").interactable);
-        Assert.Equal("3", Scene.Read("Canvas/RanhingPanel/Daily/NumText"));
+        // Reopened after its end (the day it counted has passed), the tile stays open.
+        ReopenDailyLockedAt(DateTime.Now.AddDays(-1));
     }
 
     [Fact]

@@ -340,7 +340,7 @@ public class RoundTests : GameTest
 
     static string Badge(string image)
     {
-        return GameObject.Find("Canvas/GamePanel/textMove/" + image).GetComponent<Image>().sprite.name;
+        return Picture("Canvas/GamePanel/textMove/" + image);
     }
 
     static string[] EndTexts()

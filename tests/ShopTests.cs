@@ -22,11 +22,6 @@ public class ShopTests : GameTest
         return GameObject.Find(item).transform.Find("Lock").gameObject.activeSelf;
     }
 
-    static string Picture(string image)
-    {
-        return GameObject.Find(image).GetComponent<Image>().sprite?.name;
-    }
-
     // Job 8: the lists show lock state, counters and the chosen ball.
     [Fact]
     public void ShopListsBallsWithLockStateAndCounters()
