@@ -22,6 +22,7 @@ public class AudioChipMessage : MonoBehaviour
     }
     void Awake()
     {
+        instans = this;
         _audioSoirce = GetComponent<AudioSource>();
     }
     public void audioPlayer(string name ,AudioSource soure)

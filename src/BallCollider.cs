@@ -436,7 +436,7 @@ public class BallCollider : GameControer {
             BloomEffect.Instance.SuperSkinButtonState();
             Audio_game.GetComponent<AudioChipMessage>().audioPlayer("boom_0" + Random.Range(1, 5), right_audio);
             DouDong(group_parent);
-        } else {
+        } else if (doubleHitNum <= 1) {
             BGControlColorController.Instace.SwitchingMapBG();
             lizhi_fancy.OFFGlow();
             ballMaterial.SetFloat("_Emission", 0);
@@ -589,7 +589,6 @@ public class BallCollider : GameControer {
     /// </summary>
     public void IsReturn() {
         ballTypeInt = 0;
-        Is_Collision = true;
     }
     public void EffectShow() {
 
@@ -830,8 +829,9 @@ public class BallCollider : GameControer {
     if(game_levelType == LevelType.Insane){
             // Both yoyo tweens loop forever, moving toward x = ±9 and one unit above the last
             // random height. Only the tween for the active hoop plays. These tweens are recreated
-            // each time Is_instan is set, and IsRightLeftShow and playerBallStar kill the old
-            // ones.
+            // each time Is_instan is set; the old pair is killed first.
+            leftTweener.Kill();
+            rightTweener.Kill();
             leftTweener = leftGameObj.transform.DOMove(new Vector3(-9, randomNumLeth[randomNum] + 1, 9f), 1).SetLoops(-1, LoopType.Yoyo);
 
             leftTweener.Pause();

@@ -145,9 +145,8 @@ public class BallMove :GameControer
             if (Input.GetMouseButtonDown(0))
             {
                 {
-                    // Input.GetTouch(0) needs an active touch, so this check relies on a touch
-                    // being present when the button-down fires.
-                    if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
+                    // A mouse click has no touch: its pointer id is -1.
+                    if (EventSystem.current.IsPointerOverGameObject(Input.touchCount > 0 ? Input.GetTouch(0).fingerId : -1))
                     {
                         //点击屏幕时候，射线返回
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -254,7 +253,7 @@ public class BallMove :GameControer
     /// </summary>
     public void IsBallPosRight()
     {
-        if (transform.position.x>=rightVector.x)
+        if (transform.position.x>rightVector.x)
         {
             IsPass = true;
             if (IsPass)
@@ -269,7 +268,7 @@ public class BallMove :GameControer
             }
             
         }
-       else if (transform.position.x <= leftVector.x)
+       else if (transform.position.x < leftVector.x)
         {
             IsPass = true;
             if (IsPass)

@@ -40,6 +40,7 @@ public class CoinsAmt
         for (int i = 0; i < coinsNum; ++i)
         {
             GameObject tempOb = GameObject.Instantiate(_prefab);
+            tempOb.transform.SetParent(root.transform, false);
             tempOb.SetActive(false);
             coinsObList.Add(tempOb);
         }

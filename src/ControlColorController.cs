@@ -71,8 +71,11 @@ public class ControlColorController :GameControer
 
         // Cloth collider slot 1 is overwritten, so the cloth must already have at least two
         // sphere-collider pairs.
-        MY_Cloth.sphereColliders[1].first = collider;
-        MY_Cloth.sphereColliders[1].second = collider;
+        // sphereColliders hands out a copy, so the changed pairs are written back.
+        ClothSphereColliderPair[] pairs = MY_Cloth.sphereColliders;
+        pairs[1].first = collider;
+        pairs[1].second = collider;
+        MY_Cloth.sphereColliders = pairs;
 
         Debug.Log("执行啦");
     }

@@ -440,14 +440,13 @@ public class GameControer : MonoBehaviour
         // not add a login day.
         if (!PlayerPrefs.HasKey(sysytemTimeKey))
         {
-            PlayerPrefs.SetInt(sysytemTimeKey , System.DateTime.Now.Day);
+            PlayerPrefs.SetInt(sysytemTimeKey , (System.DateTime.Today - System.DateTime.MinValue).Days);
         }
 
-        data_time = System.DateTime.Now.Day;
+        data_time = (System.DateTime.Today - System.DateTime.MinValue).Days;
 
-        // The stored value is only the day of the month, not a full date. A new login day is
-        // counted whenever it differs from today, so a gap of exactly one month, say the 5th to
-        // the 5th, counts no new day. Any change also counts only once, however many days passed.
+        // The stored value is the date as a day number. A new login day is counted whenever it
+        // differs from today; any change counts only once, however many days passed.
         if (PlayerPrefs.GetInt(sysytemTimeKey) != data_time)
         {
             DayNum++;

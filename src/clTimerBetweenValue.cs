@@ -253,7 +253,7 @@ public class clTimerBetweenValue
     {
         if (mbIsFinished)
         {
-            return mfEndValue;
+            return mfBeginValue;
         }
 
         mfCurTime += _fSecTime;
@@ -418,7 +418,7 @@ public class clTimerBetweenValue
     {
         if (mbIsFinished)
         {
-            return mvEndValue;
+            return mvBeginValue;
         }
 
         mfCurTime += _fSecTime;

@@ -19,5 +19,7 @@ public class LaunchTests : GameTest
         Assert.NotNull(GameObject.Find("Canvas/StarPanel/SignButton"));
         Assert.NotNull(GameObject.Find("Canvas/StarPanel/RanhingButton/HongDianGame"));
         Assert.True(GameObject.Find("Canvas/StarPanel/Giftbag/Giftbag").GetComponent<Button>().interactable);
+        AudioChipMessage._instans.audioPlayerTwo("click");
+        Assert.Equal("click", GameObject.Find("AudioMessae").GetComponent<AudioSource>().clip.name);
     }
 }

@@ -18,7 +18,10 @@ public class RoundTests : GameTest
             Host.Press(new Vector3(540, 960, 0));
             Host.Frame();
         }
-        Assert.Equal(3, PlayerPrefs.GetInt("Double_inputKey"));
+        // A mouse click, with no touch, is a tap too.
+        Host.Press(new Vector3(540, 960, 0), false);
+        Host.Frame();
+        Assert.Equal(4, PlayerPrefs.GetInt("Double_inputKey"));
         Basket();
         Basket("Board");
         GameObject jewel = GameObject.Find("jewel");
@@ -31,9 +34,13 @@ public class RoundTests : GameTest
         Assert.Equal(10, Order());
         Assert.Equal(new[] { "3", "3" }, EndTexts());
         Assert.Equal(10, PlayerPrefs.GetInt("jewelKey"));
+        // The ball bounces on, off the board and onto the floor: the round does not end again.
+        Scene.Hit(Scene.Part(Scene.ActiveHoop(), "Board"));
+        Host.Run(0.6f);
+        Floor();
 
         Scene.Click("Canvas/EndPanel/PlayeBtn");
-        Host.Run(0.5f);
+        Host.Run(1.5f);
         Assert.False(Open("EndPanel"));
         Assert.Equal("0", Scene.Read("Canvas/GamePanel/ScoreText"));
         Basket("Rim");
@@ -72,9 +79,10 @@ public class RoundTests : GameTest
         StartRound();
         Basket();
         Assert.Equal(1, Trail());
+        GameObject glow = Scene.ActiveHoop().transform.Find("BaskeNet/Glow").gameObject;
         Basket("Board");
         Assert.Equal(2, Trail());
-        Assert.True(Effect("Eff_LianJiBoWen") && !Effect("Eff_Hui"));
+        Assert.True(Effect("Eff_LianJiBoWen") && !Effect("Eff_Hui") && glow.activeSelf);
         Basket();
         Assert.Equal(3, Trail());
         Assert.True(Effect("Eff_Hui") && BloomEffect.Instance.Is_super);
@@ -104,6 +112,14 @@ public class RoundTests : GameTest
         Host.Run(0.5f);
         Assert.Equal(11f, right.transform.position.x, 3);
         Assert.True(Net(right).enabled && !Net(left).enabled);
+        // Past one edge the ball comes in at the other, and stays there.
+        foreach (float edge in new[] { 15f, -15f })
+        {
+            Scene.Ball().transform.position = new Vector3(edge + Math.Sign(edge), 5, 0);
+            Host.Frame();
+            Host.Frame();
+            Assert.Equal(-edge, Scene.Ball().transform.position.x);
+        }
     }
 
     [Fact]

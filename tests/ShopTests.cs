@@ -264,6 +264,7 @@ public class ShopTests : GameTest
         Text label = GameObject.Find("Canvas/StarPanel/jewelText").GetComponent<Text>();
         int arrived = 0, done = 0;
         var coins = new CoinsAmt(coin, root, label, Vector3.zero, new Vector3(3, 8, 0), () => done++);
+        Assert.Equal(6, root.transform.childCount);
         coins.Init(40, 100, () => arrived++);
         Assert.True(root.activeSelf);
         CoinsManager manager = Scene.Make("CoinsManager", null, typeof(CoinsManager)).GetComponent<CoinsManager>();
@@ -276,6 +277,13 @@ public class ShopTests : GameTest
         Assert.Equal(6, arrived);
         Assert.Equal(1, done);
         Assert.True(coins.CheckIsFinished());
+        // A reverse run that has ended stays at its begin value.
+        var timer = new clTimerBetweenValue(1, 0, 10);
+        timer.fRunReverse(2);
+        Assert.Equal(0, timer.fRunReverse(0.1f));
+        var path = new clTimerBetweenValue(1, Vector3.zero, Vector3.one);
+        path.vRunReverse(2);
+        Assert.Equal(Vector3.zero, path.vRunReverse(0.1f));
     }
 
     // Job 17: a slow ball wobbles the net, a fast one the hoop; each comes back to rest.

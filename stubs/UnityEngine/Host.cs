@@ -106,8 +106,8 @@ namespace UnityEngine
             for (int n = (int)Math.Ceiling(seconds / step - 1e-3); n > 0; n--) Frame(step);
         }
 
-        // Mouse button 0 down and one touch (finger 0) at that point, for the next frame.
-        public static void Press(Vector3 screenPosition) { Input.mouseDown = true; Input.mousePosition = screenPosition; }
+        // Mouse button 0 down at that point, with one touch (finger 0) unless it is a mouse click, for the next frame.
+        public static void Press(Vector3 screenPosition, bool touch = true) { Input.mouseDown = true; Input.touched = touch; Input.mousePosition = screenPosition; }
         public static void Key(KeyCode key) { Input.keys.Add(key); }
 
         // To every component on the target that declares the message, as the physics engine would

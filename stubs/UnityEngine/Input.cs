@@ -7,19 +7,21 @@ namespace UnityEngine
     public static class Input
     {
         internal static bool mouseDown;
+        internal static bool touched;
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
         public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
+        public static int touchCount => touched ? 1 : 0;
 
         // Unity throws when asked for a touch that is not there.
         public static Touch GetTouch(int index)
         {
-            if (index != 0 || !mouseDown) throw new System.ArgumentException("Index out of bounds.");
+            if (index >= touchCount) throw new System.ArgumentException("Index out of bounds.");
             return new Touch();
         }
 
-        internal static void Clear() { mouseDown = false; keys.Clear(); }
+        internal static void Clear() { mouseDown = false; touched = false; keys.Clear(); }
     }
 
     public struct Touch
