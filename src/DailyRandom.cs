@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -70,9 +71,9 @@ public class DailyRandom : UiContro
 		timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[0];
 		tipText = getChildGame(base.transform, "Text").GetComponent<Text>();
 		data_timeEvery = DateTime.Now;
-		// Builds a month/day/year hh:mm:ss string, so Convert.ToDateTime parses it with the
-		// current culture; a day-first culture would read month and day swapped or throw.
-		last_DataTime = Convert.ToDateTime(timeDate.month + "/" + timeDate.day + "/" + timeDate.year + " " + timeDate.time + ":" + timeDate.branch + ":" + timeDate.second);
+		// Builds a month/day/year hh:mm:ss string, read with the invariant culture's month-first
+		// order whatever the device's culture.
+		last_DataTime = Convert.ToDateTime(timeDate.month + "/" + timeDate.day + "/" + timeDate.year + " " + timeDate.time + ":" + timeDate.branch + ":" + timeDate.second, CultureInfo.InvariantCulture);
 		Num_text = getChildGame(base.transform, "NumText").GetComponent<Text>();
 		Num_text.text = PlayerPrefs.GetInt(count_numKey).ToString();
 		Debug.Log(PlayerPrefs.GetInt(daily_numKey) + "==========player");

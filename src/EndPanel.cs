@@ -88,7 +88,7 @@ public class EndPanel : UiContro
             ThisDay_num = System.DateTime.Now.Day;
             PlayerPrefs.SetInt(ThisDay_numKey, ThisDay_num);
         }
-        if (PlayerPrefs.GetInt(ThisDay_numKey) == ThisDay_num)
+        if (PlayerPrefs.GetInt(ThisDay_numKey) == System.DateTime.Now.Day)
         {
             if (!PlayerPrefs.HasKey(everyDay_numKey))
             {
@@ -101,6 +101,7 @@ public class EndPanel : UiContro
         else
         {
             ThisDay_num = System.DateTime.Now.Day;
+            PlayerPrefs.SetInt(ThisDay_numKey, ThisDay_num);
             PlayerPrefs.SetInt(everyDay_numKey, 1);
 
         }
@@ -179,15 +180,16 @@ public class EndPanel : UiContro
 
         //计算玩游戏时间
         timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[2];
-        // The string is built as month/day/year time, and Convert.ToDateTime reads it with the
-        // current culture's date order.
+        // The string is built as month/day/year time, and Convert.ToDateTime reads it in that
+        // order with the invariant culture.
         last_DataTime = System.Convert.ToDateTime(
               timeDate.month + "/" +
               timeDate.day + "/" +
               timeDate.year + " " +
               timeDate.time + ":" +
               timeDate.branch + ":" +
-              timeDate.second
+              timeDate.second,
+              System.Globalization.CultureInfo.InvariantCulture
              );
 
         int everydayNum = PlayerPrefs.GetInt(everyDay_numKey);
@@ -341,9 +343,8 @@ public class EndPanel : UiContro
         GameControer.jewelNum = PlayerPrefs.GetInt(jewelNumKey);
         PlayerPrefs.SetInt(jewelNumKey, GameControer.jewelNum);
         GameControer.everyJewelnum = 0;
-        // Only the day of the month is compared, so 5 March and 5 April count as the same day
-        // here.
-        if (last_DataTime.Day == System.DateTime.Now.Day)
+        // The whole date is compared, so 5 March and 5 April are different days.
+        if (last_DataTime.Date == System.DateTime.Now.Date)
         {
                 StartCoroutine(watiAnmation("StarPanel", 0.3f));
                 uicon.HideBG();
@@ -351,9 +352,9 @@ public class EndPanel : UiContro
         else
         {
             Debug.Log("时间不一样");
-            System.TimeSpan date_span = System.DateTime.Now.Subtract(last_DataTime);
-            // TotalDays is truncated. For example, 23:00 yesterday to 08:00 today is 0.375 days,
-            // which becomes 0 and takes the reset branch below.
+            System.TimeSpan date_span = System.DateTime.Now.Date.Subtract(last_DataTime.Date);
+            // Whole calendar days, clock time ignored. For example, 23:00 yesterday to 08:00 today
+            // gives 1 and extends the streak below.
             day_num = (int)date_span.TotalDays;
             Debug.Log(day_num);
             last_DataTime = System.DateTime.Now;

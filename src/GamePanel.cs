@@ -213,11 +213,12 @@ public class GamePanel : UiContro
 
             DaoJiShiOverPanel.transform.Find("WinSurf/Text (2)/Image").GetComponent<Image>().fillAmount = ShiBai_float;
 
-            // Clearing the flag stops the fill. fillAmount clamps values above 1, so overshooting
-            // on the last step does no harm.
+            // Clearing the flag stops the fill, and the next failure fills again from 0.
+            // fillAmount clamps values above 1, so overshooting on the last step does no harm.
             if (ShiBai_float >= 1)
             {
                 Is_ShiBai = false;
+                ShiBai_float = 0;
 
             }
 
@@ -389,6 +390,7 @@ public class GamePanel : UiContro
 
         InItGame();
         JinBiShiBai_do.gameObject.SetActive(true);
+        DaoJishiWinSurf_Do.transform.Find("Image").gameObject.SetActive(true);
 
         // Order 0 puts the canvas back to normal play. The pause and result screens raise it to
         // 10.

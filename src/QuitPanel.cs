@@ -52,6 +52,8 @@ public class QuitPanel : UiContro
         // Restore time first; otherwise the backward tweens and the WaitForSeconds below would
         // never advance.
         Time.timeScale = 1;
+        // A return within the 0.3 s pop-in also stops the pending freeze.
+        StopAllCoroutines();
         quitButtonAnmation.DOPlayBackwards();
         returnButtonAnmation.DOPlayBackwards();
         StartCoroutine(gameFalse(0.3f));

@@ -33,8 +33,8 @@ public class RecordPanel : UiContro
     {
         uicon = GameObject.Find("Canvas").GetComponent<UiContro>();
         InitText();
-        // A listener is added on every enable, so after n openings one click calls StarPanenelGame
-        // n times.
+        // Taken off before it is added again, so one click calls StarPanenelGame once.
+        ReturnButton.onClick.RemoveListener(StarPanenelGame);
         ReturnButton.onClick.AddListener(StarPanenelGame);
         // The canvas order is raised one frame-ish later, presumably after the panel switch has
         // set its own order.

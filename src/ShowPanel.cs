@@ -38,7 +38,7 @@ public class ShowPanel : ShopPanel {
         }
         else
         {
-            slider.value = 1;
+            slider.value = ResourcesBall(ball_id).meetMax;
             
         }
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Globalization;
 using DG.Tweening;
 
 public class SignInPanel : UiContro
@@ -48,7 +49,7 @@ public class SignInPanel : UiContro
         // Entry 1 holds the sign-in time. The main menu reads the same entry to hide its sign
         // button on that day.
         timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[1];
-        last_DataTime = Convert.ToDateTime(timeDate.month + "/" + timeDate.day + "/" + timeDate.year+" "+timeDate.time+":"+timeDate.branch+":"+timeDate.second);
+        last_DataTime = Convert.ToDateTime(timeDate.month + "/" + timeDate.day + "/" + timeDate.year+" "+timeDate.time+":"+timeDate.branch+":"+timeDate.second, CultureInfo.InvariantCulture);
         this_dataTime = DateTime.Now;
 
         if (last_DataTime.Date == this_dataTime.Date)

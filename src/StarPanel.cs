@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
+using System.Globalization;
 using DG.Tweening.Plugins.Options;
 
 public class StarPanel : UiContro
@@ -219,8 +220,9 @@ public class StarPanel : UiContro
         Is_NoDouble = true;
         sign_game = getChildGame(transform,"SignButton");
         LiBaoButton=transform.Find("Giftbag/Giftbag").GetComponent<Button>();
-           // Endless ±10° yoyo rotation with a 0.1 s step. It is created on each enable, and
-           // Update plays and pauses it.
+           // Endless ±10° yoyo rotation with a 0.1 s step. It is created on each enable, the one
+           // before killed, and Update plays and pauses it.
+           libaoTween.Kill();
            libaoTween= LiBaoButton.transform.DORotate(new Vector3(0, 0,10), 0.1f).SetLoops(-1, LoopType.Yoyo);
         LiBaoText = transform.Find("Giftbag/Text").GetComponent<Text>();
 
@@ -273,9 +275,9 @@ public class StarPanel : UiContro
         timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[2];
         NewTimeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[1];
         tiaoZhanDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[0];
-        TiaoZhan_dateTime = Convert.ToDateTime(tiaoZhanDate.month + "/" + tiaoZhanDate.day + "/" + tiaoZhanDate.year + " " + tiaoZhanDate.time + ":" + tiaoZhanDate.branch + ":" + tiaoZhanDate.second);
-        Spin_DateTime = Convert.ToDateTime(NewTimeDate.month + "/" + NewTimeDate.day + "/" + NewTimeDate.year + " " + NewTimeDate.time + ":" + NewTimeDate.branch + ":" + NewTimeDate.second);
-        last_DataTime = Convert.ToDateTime ( timeDate.month+"/"+timeDate.day+ "/" + timeDate.year + " " + timeDate.time+":"+timeDate.branch+":"+timeDate.second);
+        TiaoZhan_dateTime = Convert.ToDateTime(tiaoZhanDate.month + "/" + tiaoZhanDate.day + "/" + tiaoZhanDate.year + " " + tiaoZhanDate.time + ":" + tiaoZhanDate.branch + ":" + tiaoZhanDate.second, CultureInfo.InvariantCulture);
+        Spin_DateTime = Convert.ToDateTime(NewTimeDate.month + "/" + NewTimeDate.day + "/" + NewTimeDate.year + " " + NewTimeDate.time + ":" + NewTimeDate.branch + ":" + NewTimeDate.second, CultureInfo.InvariantCulture);
+        last_DataTime = Convert.ToDateTime ( timeDate.month+"/"+timeDate.day+ "/" + timeDate.year + " " + timeDate.time+":"+timeDate.branch+":"+timeDate.second, CultureInfo.InvariantCulture);
         this_dataTime = DateTime.Now;
 
         TimeSpan timeSpan = this_dataTime.Subtract(TiaoZhan_dateTime);
@@ -372,13 +374,13 @@ public class StarPanel : UiContro
     public void starButtonOnclick()
     {
 
-        // The 0.3 s wait lets the backwards tweens play before GamePanel opens.
-        StartCoroutine(WaitDotween(0.3f));
         DoPlayerBreakdAnimation();
-        // Is_NoDouble is reset in OnEnable, so IsStar_Tou is set only by the first press after
-        // each time the menu is shown.
+        // Is_NoDouble is reset in OnEnable, so IsStar_Tou is set and the game started only by
+        // the first press after each time the menu is shown.
         if (Is_NoDouble) {
             GameControer.IsStar_Tou = true;
+            // The 0.3 s wait lets the backwards tweens play before GamePanel opens.
+            StartCoroutine(WaitDotween(0.3f));
         }
         Is_NoDouble = false;
         GameControer.Is_tongJiTime = true;
@@ -394,7 +396,7 @@ public class StarPanel : UiContro
     public void LiBaoUpdate()
     {
         uicoDateTime = StringMessage.instans.useDataTimeData.useDataTimeDataList[3];
-        uicoLastDateTime = Convert.ToDateTime(uicoDateTime.month+"/"+uicoDateTime.day+"/"+uicoDateTime.year+" "+uicoDateTime.time+":"+uicoDateTime.branch+":"+uicoDateTime.second);
+        uicoLastDateTime = Convert.ToDateTime(uicoDateTime.month+"/"+uicoDateTime.day+"/"+uicoDateTime.year+" "+uicoDateTime.time+":"+uicoDateTime.branch+":"+uicoDateTime.second, CultureInfo.InvariantCulture);
 
         TimeSpan timeSpan = DateTime.Now.Subtract(uicoLastDateTime);
         // Seconds left of the four-hour gift wait, counted from the time in entry 3. For example,

@@ -380,8 +380,8 @@ public class StringMessage
         }
     }
     /// <summary>
-    /// Day - 1 can yield 0 on the first of a month; the fields are stored raw, so any DateTime
-    /// built from them must handle that.
+    /// Stores yesterday at the current time; on the first of a month that is the last day of the
+    /// month before.
     /// </summary>
     public void theTwoDay()
     {
@@ -389,9 +389,9 @@ public class StringMessage
         {
             DataTimeData temp = useDataTimeData.useDataTimeDataList[i];
 
-            temp.year = DateTime.Now.Year;
-            temp.month = DateTime.Now.Month;
-            temp.day = DateTime.Now.Day - 1;
+            temp.year = DateTime.Now.AddDays(-1).Year;
+            temp.month = DateTime.Now.AddDays(-1).Month;
+            temp.day = DateTime.Now.AddDays(-1).Day;
             temp.time = DateTime.Now.Hour;
             temp.branch = DateTime.Now.Minute;
             temp.second = DateTime.Now.Second;
@@ -400,11 +400,11 @@ public class StringMessage
     }
     public void textlibao()
     {
-        // Assumes at least four time entries; fewer throws ArgumentOutOfRangeException. Hour + 3
-        // and Minute + 55 can exceed 23 and 59, and nothing is saved here.
+        // Assumes at least four time entries; fewer throws ArgumentOutOfRangeException. The time
+        // 3 h 55 min from now wraps past 59 minutes and 23 hours, and nothing is saved here.
         DataTimeData temp = useDataTimeData.useDataTimeDataList[3];
-        temp.time = DateTime.Now.Hour + 3;
-        temp.branch = DateTime.Now.Minute + 55;
+        temp.time = DateTime.Now.AddMinutes(55).AddHours(3).Hour;
+        temp.branch = DateTime.Now.AddMinutes(55).Minute;
         Debug.Log(temp);
     }
 

@@ -40,6 +40,12 @@ public abstract class GameTest : System.IDisposable
         Host.Frame();
     }
 
+    // A device whose dates read day first; the game's saved times stay month first.
+    protected static void DayFirst()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+    }
+
     // A tap on a button, then the frames its tweens and delays need.
     protected static void Tap(string path)
     {

@@ -13,7 +13,7 @@ public class MenuTests : GameTest
         return GameObject.Find(path).GetComponent<T>();
     }
 
-    // Saved time entries: 0 daily challenge, 1 sign-in, 3 gift bag.
+    // Saved time entries: 0 daily challenge, 1 sign-in, 2 last play, 3 gift bag.
     static void SetTime(int entry, DateTime time)
     {
         StringMessage.instans.dateTimeSatr(time, entry);
@@ -206,6 +206,9 @@ public class MenuTests : GameTest
 
         // Reopened after its end (the day it counted has passed), the tile stays open.
         ReopenDailyLockedAt(DateTime.Now.AddDays(-1));
+        // On a day-first device too, locked on the 13th of January.
+        DayFirst();
+        ReopenDailyLockedAt(new DateTime(2020, 1, 13));
     }
 
     [Fact]
@@ -240,7 +243,8 @@ public class MenuTests : GameTest
     [Fact]
     public void SignInStreakHoldsOnTheSameDayStepsOnceOnTheNextAndRestartsAfterAGap()
     {
-        OpenSignIn(new DateTime(2020, 1, 1));
+        DayFirst();
+        OpenSignIn(new DateTime(2020, 1, 13));
         Tap(Signs + "SignItem1");
         OpenSignIn(DateTime.Now);
         Assert.Equal(0, PlayerPrefs.GetInt("doubledayKey"));
@@ -301,8 +305,14 @@ public class MenuTests : GameTest
     {
         string gift = "Canvas/StarPanel/Giftbag/Giftbag";
         Assert.True(Get<Button>(gift).interactable);
+        // The menu left while the button wobbles and opened again: once the gift is taken, the
+        // button rests.
+        Host.Run(1.5f);
+        Tap("Canvas/StarPanel/rosImage");
+        Tap("Canvas/RecordPanel/ReturmButton");
         Tap(gift);
         Host.Run(2f);
+        Assert.Equal(Vector3.zero, GameObject.Find(gift).transform.localEulerAngles);
         Assert.Equal(200, PlayerPrefs.GetInt("jewelKey"));
         Assert.Equal("200", Scene.Read("Canvas/StarPanel/jewelText"));
         Assert.False(Get<Button>(gift).interactable);
@@ -312,6 +322,17 @@ public class MenuTests : GameTest
         Tap("Canvas/StarPanel/rosImage");
         Tap("Canvas/RecordPanel/ReturmButton");
         Assert.True(Get<Button>(gift).interactable);
+
+        // On a day-first device, every saved time on the 13th of January.
+        DayFirst();
+        for (int entry = 0; entry < 4; entry++)
+        {
+            SetTime(entry, new DateTime(2020, 1, 13));
+        }
+        Tap("Canvas/StarPanel/rosImage");
+        Tap("Canvas/RecordPanel/ReturmButton");
+        Assert.True(Get<Button>(gift).interactable);
+        Assert.True(Shown("Canvas/StarPanel/SignButton"));
     }
 
     [Fact]

@@ -196,22 +196,31 @@ public class RoundTests : GameTest
     [Fact]
     public void EndPanelQuitOpensSignInOnANewDayAndTheMenuOnTheSameDay()
     {
-        StringMessage.instans.dateTimeSatr(DateTime.Now.AddDays(-1), 2);
-        StartRound();
-        Basket();
-        EndRound();
-        Scene.Click("Canvas/EndPanel/Quit");
-        Host.Run(0.5f);
-        Assert.True(Open("SignInPanel"));
+        // Last played yesterday just before midnight, less than a day ago: the play streak steps.
+        StringMessage.instans.dateTimeSatr(DateTime.Now.Date.AddSeconds(-1), 2);
+        QuitRoundTo("SignInPanel");
+        Assert.Equal(1, PlayerPrefs.GetInt("double_dayKeyTime"));
         Scene.Click("Canvas/SignInPanel/ReturnButton");
         Host.Run(0.7f);
+        QuitRoundTo("StarPanel");
+        Assert.False(Open("SignInPanel") || Open("GamePanel"));
+
+        // Last played on the 13th of January, on a day-first device: the streak starts again.
+        DayFirst();
+        StringMessage.instans.dateTimeSatr(new DateTime(2020, 1, 13), 2);
+        QuitRoundTo("SignInPanel");
+        Assert.Equal(0, PlayerPrefs.GetInt("double_dayKeyTime"));
+    }
+
+    // A round played and ended, then the end panel's quit button.
+    static void QuitRoundTo(string panel)
+    {
         StartRound();
         Basket();
         EndRound();
         Scene.Click("Canvas/EndPanel/Quit");
         Host.Run(0.5f);
-        Assert.True(Open("StarPanel"));
-        Assert.False(Open("SignInPanel") || Open("GamePanel"));
+        Assert.True(Open(panel));
     }
 
     [Fact]

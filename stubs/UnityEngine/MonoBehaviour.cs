@@ -35,6 +35,8 @@ namespace UnityEngine
             if (!co.done) Host.coroutines.Add(co);
             return co;
         }
+
+        public void StopAllCoroutines() { foreach (var co in Host.coroutines) if (co.owner == this) co.done = true; }
     }
 
     public class YieldInstruction { }
