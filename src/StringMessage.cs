@@ -388,10 +388,11 @@ public class StringMessage
         for (int i = 0; i < useDataTimeData.useDataTimeDataList.Count; i++)
         {
             DataTimeData temp = useDataTimeData.useDataTimeDataList[i];
+            DateTime yesterday = DateTime.Now.AddDays(-1);
 
-            temp.year = DateTime.Now.AddDays(-1).Year;
-            temp.month = DateTime.Now.AddDays(-1).Month;
-            temp.day = DateTime.Now.AddDays(-1).Day;
+            temp.year = yesterday.Year;
+            temp.month = yesterday.Month;
+            temp.day = yesterday.Day;
             temp.time = DateTime.Now.Hour;
             temp.branch = DateTime.Now.Minute;
             temp.second = DateTime.Now.Second;
@@ -403,8 +404,9 @@ public class StringMessage
         // Assumes at least four time entries; fewer throws ArgumentOutOfRangeException. The time
         // 3 h 55 min from now wraps past 59 minutes and 23 hours, and nothing is saved here.
         DataTimeData temp = useDataTimeData.useDataTimeDataList[3];
-        temp.time = DateTime.Now.AddMinutes(55).AddHours(3).Hour;
-        temp.branch = DateTime.Now.AddMinutes(55).Minute;
+        DateTime giftTime = DateTime.Now.AddHours(3).AddMinutes(55);
+        temp.time = giftTime.Hour;
+        temp.branch = giftTime.Minute;
         Debug.Log(temp);
     }
 

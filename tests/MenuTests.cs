@@ -300,6 +300,13 @@ public class MenuTests : GameTest
         Assert.Equal("6", Scene.Read(totals + "/doubleNumText"));
     }
 
+    // The menu left for the records page and opened again.
+    static void ReopenMenu()
+    {
+        Tap("Canvas/StarPanel/rosImage");
+        Tap("Canvas/RecordPanel/ReturmButton");
+    }
+
     [Fact]
     public void GiftBagPays200ThenCountsDownFourHours()
     {
@@ -308,8 +315,7 @@ public class MenuTests : GameTest
         // The menu left while the button wobbles and opened again: once the gift is taken, the
         // button rests.
         Host.Run(1.5f);
-        Tap("Canvas/StarPanel/rosImage");
-        Tap("Canvas/RecordPanel/ReturmButton");
+        ReopenMenu();
         Tap(gift);
         Host.Run(2f);
         Assert.Equal(Vector3.zero, GameObject.Find(gift).transform.localEulerAngles);
@@ -319,8 +325,7 @@ public class MenuTests : GameTest
         Assert.StartsWith("03:59:", Scene.Read("Canvas/StarPanel/Giftbag/Text"));
 
         SetTime(3, DateTime.Now.AddHours(-4).AddSeconds(-1));
-        Tap("Canvas/StarPanel/rosImage");
-        Tap("Canvas/RecordPanel/ReturmButton");
+        ReopenMenu();
         Assert.True(Get<Button>(gift).interactable);
 
         // On a day-first device, every saved time on the 13th of January.
@@ -329,8 +334,7 @@ public class MenuTests : GameTest
         {
             SetTime(entry, new DateTime(2020, 1, 13));
         }
-        Tap("Canvas/StarPanel/rosImage");
-        Tap("Canvas/RecordPanel/ReturmButton");
+        ReopenMenu();
         Assert.True(Get<Button>(gift).interactable);
         Assert.True(Shown("Canvas/StarPanel/SignButton"));
     }
