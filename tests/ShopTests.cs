@@ -22,7 +22,7 @@ public class ShopTests : GameTest
         return GameObject.Find(item).transform.Find("Lock").gameObject.activeSelf;
     }
 
-    // Job 8: the lists show lock state, counters and the chosen ball.
+    // The lists show lock state, counters and the chosen ball.
     [Fact]
     public void ShopListsBallsWithLockStateAndCounters()
     {
@@ -38,7 +38,7 @@ public class ShopTests : GameTest
         Assert.Equal("0/6", Scene.Read(Balls + "missionText/Text"));
     }
 
-    // Job 8 and its done-when: a progress unlock, chosen, is the ball the next round uses.
+    // A progress unlock, chosen, is the ball the next round uses.
     [Fact]
     public void BallUnlockedByProgressAndChosenIsTheOneTheNextRoundUses()
     {
@@ -56,7 +56,7 @@ public class ShopTests : GameTest
         Assert.Equal("Ball5", Scene.Ball().name);
     }
 
-    // Job 8 and its done-when: a locked jewel ball bought with just enough jewels.
+    // A locked jewel ball bought with just enough jewels.
     [Fact]
     public void LockedJewelBallBoughtWithEnoughJewelsIsUnlockedAndItsPriceTaken()
     {
@@ -72,7 +72,7 @@ public class ShopTests : GameTest
         Assert.False(Shown(Shop + "TipPanel"));
     }
 
-    // Job 8 and its done-when: one jewel short, the not-enough panel opens and nothing is taken.
+    // One jewel short, the not-enough panel opens and nothing is taken.
     [Fact]
     public void LockedJewelBallWithTooFewJewelsOpensNotEnoughPanel()
     {
@@ -86,7 +86,7 @@ public class ShopTests : GameTest
         Assert.True(Locked(Balls + "ShowModel/BallItem25"));
     }
 
-    // Job 8: a locked progress ball shows how far it is; a mission ball leads to the challenges.
+    // A locked progress ball shows how far it is; a mission ball leads to the challenges.
     [Fact]
     public void LockedProgressBallShowsProgressPanelAndMissionBallTaskPanel()
     {
@@ -109,7 +109,7 @@ public class ShopTests : GameTest
         Assert.Equal("Ball1", Scene.Ball().name);
     }
 
-    // Job 8: with a score of 20 the menu points at the shop and the shop at ball 5.
+    // With a score of 20 the menu points at the shop and the shop at ball 5.
     [Fact]
     public void ScoreGuideLeadsFromMenuToBallFive()
     {
@@ -126,7 +126,7 @@ public class ShopTests : GameTest
         Assert.Equal("Ball5", Scene.Ball().name);
     }
 
-    // Job 8: with 3000 jewels the shop's guide opens the buy panel for ball 25.
+    // With 3000 jewels the shop's guide opens the buy panel for ball 25.
     [Fact]
     public void JewelGuideOpensBuyPanelForBallTwentyFive()
     {
@@ -139,7 +139,7 @@ public class ShopTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("jewelKey"));
     }
 
-    // Job 9: a theme bought takes its price and can then be chosen.
+    // A theme bought takes its price and can then be chosen.
     [Fact]
     public void ThemeBoughtTakesJewelsAndChosenIsSaved()
     {
@@ -156,7 +156,7 @@ public class ShopTests : GameTest
         Assert.False(GameObject.Find(Themes + "ThemeItem1").GetComponent<Toggle>().isOn);
     }
 
-    // Job 10 and its done-when: the store answers unpaid; jewels and ads stay as they were.
+    // The store answers unpaid; jewels and ads stay as they were.
     [Fact]
     public void UnpaidPurchasesLeaveJewelsAndAds()
     {
@@ -171,7 +171,7 @@ public class ShopTests : GameTest
         Assert.False(PolyBaseApi.BannerRemoved);
     }
 
-    // Job 10 and its done-when: a paid coin_1 adds 3000 jewels, a paid ads_1 takes the banner away.
+    // A paid coin_1 adds 3000 jewels, a paid ads_1 takes the banner away.
     [Fact]
     public void PaidPurchasesAddJewelsAndRemoveAds()
     {
@@ -190,7 +190,7 @@ public class ShopTests : GameTest
         Assert.Equal("shop_ads", PolyBaseApi.LastSent);
     }
 
-    // Job 11 and its done-when: no ad ready shows the notice; a watched ad adds 200 jewels.
+    // No ad ready shows the notice; a watched ad adds 200 jewels.
     [Fact]
     public void NotEnoughPanelAdButtonShowsNoticeOrAddsJewelsForWatchedAd()
     {
@@ -210,7 +210,7 @@ public class ShopTests : GameTest
         Assert.Equal("200", Scene.Read(Shop + "JewelText"));
     }
 
-    // Job 15: sound off and back to the configured volumes; the Facebook button answers without the service.
+    // Sound off and back to the configured volumes; the Facebook button answers without the service.
     [Fact]
     public void SoundOffAndOnAndFacebookLogin()
     {
@@ -228,7 +228,7 @@ public class ShopTests : GameTest
         Assert.True(Scene.Panel("StarPanel").activeSelf);
     }
 
-    // Job 15: vibration on makes a swish shake the phone; off it does not.
+    // Vibration on makes a swish shake the phone; off it does not.
     [Fact]
     public void VibrationOffAndOn()
     {
@@ -244,7 +244,7 @@ public class ShopTests : GameTest
         Assert.Equal(1, Handheld.vibrations);
     }
 
-    // Job 16: the coin flight helper, run from a manager's Update, counts up to its total once.
+    // The coin flight helper, run from a manager's Update, counts up to its total once.
     class CoinsManager : MonoBehaviour
     {
         public CoinsAmt coins;
@@ -286,7 +286,7 @@ public class ShopTests : GameTest
         Assert.Equal(Vector3.zero, path.vRunReverse(0.1f));
     }
 
-    // Job 17: a slow ball wobbles the net, a fast one the hoop; each comes back to rest.
+    // A slow ball wobbles the net, a fast one the hoop; each comes back to rest.
     [Fact]
     public void BallHitWobblesNetOrHoopAndTheyComeBack()
     {
@@ -309,7 +309,7 @@ public class ShopTests : GameTest
         Assert.Equal(Quaternion.identity, hoop.transform.localRotation);
     }
 
-    // Job 17: the shadow keeps under the ball and narrows as it rises; the board followers keep under their hoops.
+    // The shadow keeps under the ball and narrows as it rises; the board followers keep under their hoops.
     [Fact]
     public void ShadowAndBoardFollowersTrackTheirTargets()
     {
@@ -329,7 +329,7 @@ public class ShopTests : GameTest
         Assert.Equal(new Vector3(-7, -9, 15), GameObject.Find("BanLeft").transform.position);
     }
 
-    // Job 17: while the sink switch is on the floor sinks and deepens each frame, and stops when off.
+    // While the sink switch is on the floor sinks and deepens each frame, and stops when off.
     [Fact]
     public void SinkEffectLowersTheFloorWhileOn()
     {
@@ -344,7 +344,7 @@ public class ShopTests : GameTest
         Assert.Equal(start.y - 0.05f, floor.localPosition.y, 3);
     }
 
-    // Job 17: the score text's trigger logger names what entered and notes a ball.
+    // The score text's trigger logger names what entered and notes a ball.
     [Fact]
     public void TriggerLoggerLogsWhatEnters()
     {
@@ -367,7 +367,7 @@ public class ShopTests : GameTest
         }
     }
 
-    // Rule: progress unlocks by type. LeiJiTeShu adds the four special-shot counters, JieSuo counts
+    // Progress unlocks by type. LeiJiTeShu adds the four special-shot counters, JieSuo counts
     // the balls already unlocked, and a jewel ball never unlocks from progress (it shows its price).
     [Fact]
     public void UnlocksByProgressType()
@@ -385,7 +385,7 @@ public class ShopTests : GameTest
         Assert.Equal("3000", Scene.Read(Balls + "ShowModel/BallItem25/NumText"));
     }
 
-    // Rule: a theme with too few jewels opens the not-enough panel, takes nothing and stays locked.
+    // A theme with too few jewels opens the not-enough panel, takes nothing and stays locked.
     [Fact]
     public void ThemeWithTooFewJewelsOpensNotEnoughPanel()
     {
