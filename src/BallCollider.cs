@@ -145,13 +145,11 @@ public class BallCollider : GameControer {
             } else {
                 // In classic mode there is a one-in-five chance that a jewel is shown. Its value
                 // and its position index are both stored as 0 to 4.
-                int jewelNum = Random.Range(0, 5);
-                if (jewelNum == 2) {
+                jewelRandomNum = Random.Range(0, 5);
+                if (jewelRandomNum == 2) {
                     Is_showJewe = true;
                 }
-                int jewelRandomNum1 = Random.Range(0, 5);
-                jewelRandomNum = jewelNum;
-                jewelRandomPosNum = jewelRandomNum1;
+                jewelRandomPosNum = Random.Range(0, 5);
             }
         }
 
@@ -574,11 +572,11 @@ public class BallCollider : GameControer {
     }
 
     public void IsMaxScore() {
-        int IsMaxScore = PlayerPrefs.GetInt(maxScortKey);
+        int savedMax = PlayerPrefs.GetInt(maxScortKey);
         // The stored best is kept when it is strictly higher. On a tie or a new best, the record
         // effect plays and the value is written.
-        if (IsMaxScore > maxScortNum) {
-            PlayerPrefs.SetInt(maxScortKey, IsMaxScore);
+        if (savedMax > maxScortNum) {
+            PlayerPrefs.SetInt(maxScortKey, savedMax);
         } else {
             eff_message.efflistPlayer("Eff_ZuiGaoFen", Vector3.zero);
             PlayerPrefs.SetInt(maxScortKey, maxScortNum);
@@ -700,18 +698,18 @@ public class BallCollider : GameControer {
     /// Writes the larger of the stored value and num, so the stored record never goes down.
     /// </summary>
     public void IsDouble_TeShu(int num, string key) {
-        int IsMax = PlayerPrefs.GetInt(key);
-        if (IsMax > num) {
-            PlayerPrefs.SetInt(key, IsMax);
+        int savedMax = PlayerPrefs.GetInt(key);
+        if (savedMax > num) {
+            PlayerPrefs.SetInt(key, savedMax);
         } else {
             PlayerPrefs.SetInt(key, num);
         }
     }
 
     public void IsMaxDouble() {
-        int IsMaxDou = PlayerPrefs.GetInt(doubleNumKey);
-        if (IsMaxDou > maxDoubleHit) {
-            PlayerPrefs.SetInt(doubleNumKey, IsMaxDou);
+        int savedMax = PlayerPrefs.GetInt(doubleNumKey);
+        if (savedMax > maxDoubleHit) {
+            PlayerPrefs.SetInt(doubleNumKey, savedMax);
         } else {
             PlayerPrefs.SetInt(doubleNumKey, maxDoubleHit);
         }

@@ -281,10 +281,9 @@ public class GameControer : MonoBehaviour
         // The ball id is reread from PlayerPrefs, so an id saved elsewhere before this call
         // decides which ball prefab is moved onto the court.
         ballId = PlayerPrefs.GetInt(BallDataIdKey);
-        int obj = ballId;
         // getChildGame returns null when the stored id has no ball in ballList or no matching
         // child under PrefabsBall. The next line would then throw.
-        GameObject ball = getChildGame(ballDataPanrt.transform , getBallDataName(obj));
+        GameObject ball = getChildGame(ballDataPanrt.transform , getBallDataName(ballId));
         ball.SetActive(true);
         ball.transform.parent = BlallPanrt.transform;
         ball.transform.localPosition = Vector3.zero;
@@ -380,10 +379,10 @@ public class GameControer : MonoBehaviour
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            GameObject GameObject = transform.GetChild(i).gameObject;
-            if (GameObject.name == name)
+            GameObject child = transform.GetChild(i).gameObject;
+            if (child.name == name)
             {
-                return GameObject;
+                return child;
             }
         }
         return null;
