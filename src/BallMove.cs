@@ -28,7 +28,7 @@ public class BallMove :GameControer
     //Unity自带的碰撞材料
     private PhysicMaterial BallPhysicsMaterisl;
 
-    private PhysicMaterial new_ballPhysicMaterisl;
+    private PhysicMaterial colder_ballPhysicMaterisl;
 
     private PhysicMaterial starballPhysicMaterisl;
     //父类游戏对象
@@ -47,7 +47,7 @@ public class BallMove :GameControer
         // again once that runs.
         ballRigidBody.constraints = RigidbodyConstraints.FreezePositionX;
         BallPhysicsMaterisl = Resources.Load<PhysicMaterial>("Physics/Game_Physics");
-        new_ballPhysicMaterisl = Resources.Load<PhysicMaterial>("Physics/Colder_Physics");
+        colder_ballPhysicMaterisl = Resources.Load<PhysicMaterial>("Physics/Colder_Physics");
         starballPhysicMaterisl = Resources.Load<PhysicMaterial>("Physics/Star_Physics");
         // group_Game can be null if no object named "group" exists; FixedUpdate then skips all
         // material switching.
@@ -90,7 +90,7 @@ public class BallMove :GameControer
                 if (group_distans >= 5f)
                 {
 
-                    gameObject.GetComponent<SphereCollider>().sharedMaterial = new_ballPhysicMaterisl;
+                    gameObject.GetComponent<SphereCollider>().sharedMaterial = colder_ballPhysicMaterisl;
                 }
                 else
                 {
@@ -273,10 +273,10 @@ public class BallMove :GameControer
             IsPass = true;
             if (IsPass)
             {
-                Cloth right_Cloth = left_gameObj.transform.Find("BaskeNet/Plane").GetComponent<Cloth>();
-                right_Cloth.enabled = false;
+                Cloth left_Cloth = left_gameObj.transform.Find("BaskeNet/Plane").GetComponent<Cloth>();
+                left_Cloth.enabled = false;
                 transform.position = new Vector3(rightVector.x, transform.position.y, transform.position.z);
-                StartCoroutine(clothEnable(right_Cloth));
+                StartCoroutine(clothEnable(left_Cloth));
                 IsPass = false;
             }
 

@@ -212,8 +212,7 @@ public class StringMessage
         for (int i = 0; i < SignDataDic.Count; i++)
         {
             KeyValuePair<int, SignData> temp = SignDataDic.ElementAt(i);
-            var vvv = temp.Value;
-            useSignDate.useSignDatalist.Add(vvv);
+            useSignDate.useSignDatalist.Add(temp.Value);
         }
     }
     public void dicUseLevelDateTime()
@@ -221,8 +220,7 @@ public class StringMessage
         for (int i = 0; i < DataTimeTimeDic.Count; i++)
         {
             KeyValuePair<int, DataTimeData> temp = DataTimeTimeDic.ElementAt(i);
-            var vvv = temp.Value;
-            useDataTimeData.useDataTimeDataList.Add(vvv);
+            useDataTimeData.useDataTimeDataList.Add(temp.Value);
         }
     }
     /// <summary>
