@@ -68,11 +68,11 @@ public class BallItem : ShopPanel
             GameObject shop = GameObject.Find("ShopPanel");
             // The same split as panelDoAnimation: progress, buy, task.
             string panelName = "TaskPanel";
-            if (type < 20)
+            if (type < (int)BallUnlockType.jewelBall)
             {
                 panelName = "ShowPanel";
             }
-            else if (type == 20)
+            else if (type == (int)BallUnlockType.jewelBall)
             {
                 panelName = "TipPanel";
             }

@@ -49,7 +49,6 @@ public class JewelMove : GameControer
 
             }) ;
             everyJewelnum += 10;
-            ;
             // Turning the collider off at once stops a second trigger during the 0.5 s float from
             // counting the gem twice.
             GetComponent<SphereCollider>().enabled = false;

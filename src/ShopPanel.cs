@@ -170,18 +170,18 @@ public class ShopPanel : UiContro {
     public void panelDoAnimation(int type)
     {
 
-        if (type < 20)
+        if (type < (int)BallUnlockType.jewelBall)
         {
             showPanelDoTweenAnimation.DORestart(true);
             showPanelDoTweenAnimation.DOPlayForward();
 
         }
-        else if (type == 20)
+        else if (type == (int)BallUnlockType.jewelBall)
         {
             tipPanelDoTweenAnimation.DORestart(true);
             tipPanelDoTweenAnimation.DOPlayForward();
         }
-        else if (type > 20)
+        else if (type > (int)BallUnlockType.jewelBall)
         {
             taskPanelDpTweenAnimaition.DORestart(true);
             taskPanelDpTweenAnimaition.DOPlayForward();
@@ -323,7 +323,7 @@ public class ShopPanel : UiContro {
         {
             if (PlayerPrefs.GetInt(maxScortKey) >= 20)
             {
-                BallModel.transform.localPosition = new Vector3(BallModel.transform.localPosition.x, -1279.00f, 0.0f);
+                BallModel.localPosition = new Vector3(BallModel.localPosition.x, -1279.00f, 0.0f);
                 Debug.Log("是否执行啦");
                 Novite_Game.SetActive(true);
                 Novite_Ball.SetActive(true);
@@ -347,7 +347,7 @@ public class ShopPanel : UiContro {
         {
             if (PlayerPrefs.GetInt(jewelNumKey) >= 3000)
             {
-                BallModel.transform.localPosition = new Vector3(BallModel.transform.localPosition.x, 1000.00f, 0.0f);
+                BallModel.localPosition = new Vector3(BallModel.localPosition.x, 1000.00f, 0.0f);
                 Novite_Game.SetActive(true);
                 Novite_Ball.SetActive(false);
                 NoviteBuy_Ball.SetActive(true);
@@ -405,11 +405,9 @@ public class ShopPanel : UiContro {
         shopBallData();
         Invoke("uifalse", 0.01f);
 
-        int bId = PlayerPrefs.GetInt(BallDataIdKey);
-        getBallPlayerfabs(bId);
+        getBallPlayerfabs(PlayerPrefs.GetInt(BallDataIdKey));
 
-        int thId = PlayerPrefs.GetInt(themeDataIdKey);
-        getThemePlayerfabs(thId);
+        getThemePlayerfabs(PlayerPrefs.GetInt(themeDataIdKey));
 
         level_Text = this.transform.Find("Balls/Prop_01/Model/levelText/Text").GetComponent<Text>();
         show_Text = this.transform.Find("Balls/Prop_01/Model/ShowText/Text").GetComponent<Text>();
@@ -431,8 +429,8 @@ public class ShopPanel : UiContro {
         int number = 0;
         for (int i = minNum; i < maxNum; i++)
         {
-            BallData resourcesTheme = GameControer._GameCofig.ballList[i];
-            if (resourcesTheme.IsUnLock)
+            BallData resourcesBall = GameControer._GameCofig.ballList[i];
+            if (resourcesBall.IsUnLock)
             {
                 number++;
             }
@@ -521,13 +519,13 @@ public class ShopPanel : UiContro {
     {
         for (int i = 0; i < ColorConfig.Instace.ranhingSptrte.Length; i++)
         {
-          Sprite  resourcesTheme = ColorConfig.Instace.ranhingSptrte[i];
+          Sprite  themeSprite = ColorConfig.Instace.ranhingSptrte[i];
             for (int j = 0; j < themesModel.childCount; j++)
             {
                 GameObject itme = themesModel.GetChild(j).gameObject;
                 if (i == j)
                 {
-                    itme.GetComponent<ThemeItem>().setSprite(resourcesTheme);
+                    itme.GetComponent<ThemeItem>().setSprite(themeSprite);
                 }
             }
         }

@@ -74,7 +74,7 @@ public class StarPanel : UiContro
     private DateTime Spin_DateTime;
     private DateTime TiaoZhan_dateTime;
     private DataTimeData timeDate;
-    private DataTimeData NewTimeDate;
+    private DataTimeData spinTimeDate;
     private DataTimeData tiaoZhanDate;
     private DateTime uicoLastDateTime;
     private DataTimeData uicoDateTime;
@@ -86,7 +86,6 @@ public class StarPanel : UiContro
     /// Four hours in seconds: 60*60*4 = 14400.
     /// </summary>
     public static int uicoTimeDaoJishi = 60*60*4;
-    private int time_Time = 60*60*4;
     public Delegate dele;
     private Action action;
     private Func<int> fun;
@@ -99,7 +98,7 @@ public class StarPanel : UiContro
         // WaitDotween turns it back on later.
         jewelGame = GameObject.Find("jewel");
     }
-    public IEnumerator shouGameFalse(GameObject g,float times)
+    public IEnumerator shouGameTrue(GameObject g,float times)
     {
         yield return new WaitForSeconds(times);
         g.SetActive(true);
@@ -129,7 +128,7 @@ public class StarPanel : UiContro
                 ShopNovite_Game.SetActive(true);
                 TaskNoveite_Game.SetActive(false);
                 // The hand hint appears 0.6 s after the guide overlay starts.
-                StartCoroutine(shouGameFalse(shopShouGame, 0.6f));
+                StartCoroutine(shouGameTrue(shopShouGame, 0.6f));
                 Guide_Do.DORestart(true);
                 ShopShou_Do.DORestart(true);
                 Guide_Do.DOPlayForward();
@@ -153,7 +152,7 @@ public class StarPanel : UiContro
                 Novite_Game.SetActive(true);
                 TaskNoveite_Game.SetActive(true);
                 ShopNovite_Game.SetActive(false);
-                StartCoroutine(shouGameFalse(tiaoZhanShouGame, 0.6f));
+                StartCoroutine(shouGameTrue(tiaoZhanShouGame, 0.6f));
                 Guide_Do.DORestart(true);
                 TiaoZhanShou_do.DORestart(true);
                 Guide_Do.DOPlayForward();
@@ -176,7 +175,7 @@ public class StarPanel : UiContro
                 Novite_Game.SetActive(true);
                 ShopNovite_Game.SetActive(true);
                 TaskNoveite_Game.SetActive(false);
-                StartCoroutine(shouGameFalse(shopShouGame, 0.6f));
+                StartCoroutine(shouGameTrue(shopShouGame, 0.6f));
                 Guide_Do.DORestart(true);
                 ShopShou_Do.DORestart(true);
                 Guide_Do.DOPlayForward();
@@ -262,7 +261,7 @@ public class StarPanel : UiContro
         rosImage_game_Do = rosImage_game.GetComponent<DOTweenAnimation>();
 
         LiBaoButton.transform.DOScale(Vector3.one,0.5f);
-        LiBaoButton.transform.GetComponent<Image>().DOColor(new Color(1, 1, 1, 1), 0.5f);
+        LiBaoButton.transform.GetComponent<Image>().DOColor(Color.white, 0.5f);
 
 
 
@@ -273,10 +272,10 @@ public class StarPanel : UiContro
         // Time entries by index: 0 is the challenge time, 1 the sign-in time, 2 is read into
         // last_DataTime, 3 the gift time.
         timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[2];
-        NewTimeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[1];
+        spinTimeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[1];
         tiaoZhanDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[0];
         TiaoZhan_dateTime = Convert.ToDateTime(tiaoZhanDate.month + "/" + tiaoZhanDate.day + "/" + tiaoZhanDate.year + " " + tiaoZhanDate.time + ":" + tiaoZhanDate.branch + ":" + tiaoZhanDate.second, CultureInfo.InvariantCulture);
-        Spin_DateTime = Convert.ToDateTime(NewTimeDate.month + "/" + NewTimeDate.day + "/" + NewTimeDate.year + " " + NewTimeDate.time + ":" + NewTimeDate.branch + ":" + NewTimeDate.second, CultureInfo.InvariantCulture);
+        Spin_DateTime = Convert.ToDateTime(spinTimeDate.month + "/" + spinTimeDate.day + "/" + spinTimeDate.year + " " + spinTimeDate.time + ":" + spinTimeDate.branch + ":" + spinTimeDate.second, CultureInfo.InvariantCulture);
         last_DataTime = Convert.ToDateTime ( timeDate.month+"/"+timeDate.day+ "/" + timeDate.year + " " + timeDate.time+":"+timeDate.branch+":"+timeDate.second, CultureInfo.InvariantCulture);
         this_dataTime = DateTime.Now;
 
@@ -312,9 +311,9 @@ public class StarPanel : UiContro
         InitStar();
         // Read the stored unlocked-ball count before XinShouFen overwrites it. If the count
         // changed since the last menu visit, the shop red dot shows.
-        int BalIsUnclock_int= PlayerPrefs.GetInt(ballIsUnclokKey);
+        int lastUnlockCount = PlayerPrefs.GetInt(ballIsUnclokKey);
         XinShouFen();
-        if (BalIsUnclock_int== PlayerPrefs.GetInt(ballIsUnclokKey))
+        if (lastUnlockCount == PlayerPrefs.GetInt(ballIsUnclokKey))
         {
             ShopHongDian_Game.SetActive(false);
         }
@@ -401,7 +400,7 @@ public class StarPanel : UiContro
         TimeSpan timeSpan = DateTime.Now.Subtract(uicoLastDateTime);
         // Seconds left of the four-hour gift wait, counted from the time in entry 3. For example,
         // 3600 s elapsed leaves 10800.
-        timeLiBao = time_Time - (int)timeSpan.TotalSeconds;
+        timeLiBao = uicoTimeDaoJishi - (int)timeSpan.TotalSeconds;
         if (timeLiBao<=0){
             LiBaoButton.interactable = true;
             Is_LiBaoRotate= true;
@@ -531,9 +530,9 @@ public class StarPanel : UiContro
         yield return new WaitForSeconds(time);
         uicon.PanelPoP("GamePanel");
         // This is the games-played count that the challenge hint compares against 5.
-        int get_GameNum = PlayerPrefs.GetInt(gameNumKey);
-        get_GameNum++;
-        PlayerPrefs.SetInt(gameNumKey, get_GameNum);
+        int gamesPlayed = PlayerPrefs.GetInt(gameNumKey);
+        gamesPlayed++;
+        PlayerPrefs.SetInt(gameNumKey, gamesPlayed);
 
         // Opening the shop, challenge or record panel raises the canvas to sorting order 10;
         // starting a game puts it back to 0.
