@@ -30,7 +30,7 @@ public class BGControlColorController :GameControer
 
 
     float times = 0;
-    float double_times=0;
+    float double_liangDu=0;
     Material TuyaMaterial;
 
     float touMing_flot;
@@ -147,11 +147,11 @@ public class BGControlColorController :GameControer
             times_off -= Time.deltaTime;
             TuyaMaterial.SetFloat("_SwitchingMap", times_off);
             BGMaterial.SetFloat("_SwitchingMap", times_off);
-            // Emission moves between 0.6 at the start of the fade-out and double_times*3 at its
+            // Emission moves between 0.6 at the start of the fade-out and double_liangDu*3 at its
             // end.
-            TuyaMaterial.SetFloat("_Emission", Mathf.Lerp(double_times*3, 0.6f, times_off));
+            TuyaMaterial.SetFloat("_Emission", Mathf.Lerp(double_liangDu*3, 0.6f, times_off));
             touMing_flot = times_off;
-            liangDu_flot = double_times;
+            liangDu_flot = double_liangDu;
             
             if (times_off <= 0)
             {
@@ -223,7 +223,7 @@ public class BGControlColorController :GameControer
         }
         // The count is capped at 10, giving at most 0.7; counts of 1 and 2 give negative values,
         // for example 2 gives -0.1.
-        double_times = doubleNum*0.1f - 0.3f;
+        double_liangDu = doubleNum*0.1f - 0.3f;
     }
 
     public void setCotorMove()

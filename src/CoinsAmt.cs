@@ -77,20 +77,17 @@ public class CoinsAmt
         int lastNum = getCoin - (coinsNum - 1) * unitCoin;
         Vector3 force = new Vector3(0, 1, 0);
         coinsList.Clear();
-        float permise = 80;
         for (int i = 0; i < coinsNum - 1; ++i)
         {
             coinsObList[i].SetActive(true);
             coinsObList[i].transform.position = beginPos;
             // The first coinsNum/2 = 3 coins curve to one side, the rest to the other.
-            coinsUnit temp = new coinsUnit(coinsObList[i], unitCoin, force, i < coinsNum / 2, aimPos, cb);
-            coinsList.Add(temp);
+            coinsList.Add(new coinsUnit(coinsObList[i], unitCoin, force, i < coinsNum / 2, aimPos, cb));
         }
 
         coinsObList[coinsNum - 1].SetActive(true);
         coinsObList[coinsNum - 1].transform.position = beginPos;
-        coinsUnit temp2 = new coinsUnit(coinsObList[coinsNum - 1], lastNum, force, false, aimPos, cb);
-        coinsList.Add(temp2);
+        coinsList.Add(new coinsUnit(coinsObList[coinsNum - 1], lastNum, force, false, aimPos, cb));
         isFinished = false;
     }
 
@@ -214,8 +211,7 @@ public class CoinsAmt
                 }
                 else
                 {
-                    int sdd = (int)tbv.fRun(SecTime);
-                    return sdd;
+                    return (int)tbv.fRun(SecTime);
                 }
             }
             else

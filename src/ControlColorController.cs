@@ -12,9 +12,9 @@ public class ControlColorController :GameControer
     /// </summary>
     public static ControlColorController Instance;
     //legb背景版颜色
-    Color color01 = Color.white;
+    Color normalColor = Color.white;
     //黑的
-    Color color02 = new Color(0, 0, 0, 0.7f);
+    Color darkColor = new Color(0, 0, 0, 0.7f);
     //篮板
     Material Backboard;
     //篮网正面
@@ -160,11 +160,11 @@ public class ControlColorController :GameControer
     public void ControlColor()
     {
 
-        Backboard.DOColor(color02, 0.2f);
-        Basketry01.DOColor(color02, 0.2f);
-        Basketry02.DOColor(color02, 0.2f);
-        Cage.DOColor(color02, 0.2f);
-        BasketryGlow.DOColor(color02, 0.2f);
+        Backboard.DOColor(darkColor, 0.2f);
+        Basketry01.DOColor(darkColor, 0.2f);
+        Basketry02.DOColor(darkColor, 0.2f);
+        Cage.DOColor(darkColor, 0.2f);
+        BasketryGlow.DOColor(darkColor, 0.2f);
 
 
 
@@ -176,10 +176,10 @@ public class ControlColorController :GameControer
     void ReductionColor()
     {
 
-        Backboard.DOColor(color01, 0.2f);
-        Basketry01.DOColor(color01, 0.2f);
-        Basketry02.DOColor(color01, 0.2f);
-        Cage.DOColor(color01, 0.2f);
+        Backboard.DOColor(normalColor, 0.2f);
+        Basketry01.DOColor(normalColor, 0.2f);
+        Basketry02.DOColor(normalColor, 0.2f);
+        Cage.DOColor(normalColor, 0.2f);
         // The glow returns to the theme colour rather than white.
         BasketryGlow.DOColor(BasketryGlowColor, 0.2f);
 

@@ -52,7 +52,7 @@ public class DailyRandom : UiContro
 
 	private void OnEnable()
 	{
-		New_game = base.transform.Find("Daily_01").gameObject;
+		New_game = transform.Find("Daily_01").gameObject;
 		GameControer.Is_PlayerStar = true;
 		if (PlayerPrefs.HasKey(count_numKey))
 		{
@@ -66,15 +66,14 @@ public class DailyRandom : UiContro
 			PlayerPrefs.SetInt(ranhingKey, 0);
 		}
 		PlayerPrefs.SetInt(ranhingKey, GameControer.Ranhing_num);
-		int @int = PlayerPrefs.GetInt(ranhingKey);
-		_DailyDate = GameControer._GameCofig.dailyRandomList[@int];
+		_DailyDate = GameControer._GameCofig.dailyRandomList[PlayerPrefs.GetInt(ranhingKey)];
 		timeDate = StringMessage.instans.useDataTimeData.useDataTimeDataList[0];
-		tipText = getChildGame(base.transform, "Text").GetComponent<Text>();
+		tipText = getChildGame(transform, "Text").GetComponent<Text>();
 		data_timeEvery = DateTime.Now;
 		// Builds a month/day/year hh:mm:ss string, read with the invariant culture's month-first
 		// order whatever the device's culture.
 		last_DataTime = Convert.ToDateTime(timeDate.month + "/" + timeDate.day + "/" + timeDate.year + " " + timeDate.time + ":" + timeDate.branch + ":" + timeDate.second, CultureInfo.InvariantCulture);
-		Num_text = getChildGame(base.transform, "NumText").GetComponent<Text>();
+		Num_text = getChildGame(transform, "NumText").GetComponent<Text>();
 		Num_text.text = PlayerPrefs.GetInt(count_numKey).ToString();
 		Debug.Log(PlayerPrefs.GetInt(daily_numKey) + "==========player");
 		// State 2 loads the day's level settings here, so a click only has to set the tip and
@@ -101,7 +100,7 @@ public class DailyRandom : UiContro
 		// once more than a day has passed.
 		time_difference = day_Times - (int)timeSpan.TotalSeconds;
 		everyButton = GetComponent<Button>();
-		day_text = getChildGame(base.transform, "Time").GetComponent<Text>();
+		day_text = getChildGame(transform, "Time").GetComponent<Text>();
 		Debug.Log(time_difference);
 		// The tile unlocks at one second or less, not at zero, matching the check in timesStart.
 		// Is_DailyStar makes sure the refill to 3 attempts happens once per unlock.
@@ -242,15 +241,12 @@ public class DailyRandom : UiContro
 
 	public string IsNumTwo(int num)
 	{
-		string text;
 		// Pads single digits to two characters, so 5 becomes "05". Negative values are not padded.
 		if (num <= 9)
 		{
-			text = 0 + num.ToString();
-			return text;
+			return 0 + num.ToString();
 		}
-		text = num.ToString();
-		return text;
+		return num.ToString();
 	}
 
 	public IEnumerator timesStart()

@@ -155,13 +155,13 @@ public class RanhingPanel : UiContro
     {
         for (int i = 0; i < StringMessage.instans.useLevelDate.useLevelNumList.Count; i++)
         {
-            LevelData b = StringMessage.instans.useLevelDate.useLevelNumList[i];
+            LevelData level = StringMessage.instans.useLevelDate.useLevelNumList[i];
             for (int j = 0; j < Model_game.transform.childCount; j++)
             {
                 GameObject missionGame = Model_game.transform.GetChild(j).gameObject;
                 if (i==j)
                 {
-                    missionGame.GetComponent<MissionItem>().setMessage(b);
+                    missionGame.GetComponent<MissionItem>().setMessage(level);
                 }
             }
         }

@@ -141,11 +141,11 @@ public class SignInPanel : UiContro
             SignData useSignD = StringMessage.instans.useSignDate.useSignDatalist[i];
             for (int j = 0; j < panrt.childCount; j++)
             {
-                GameObject gg = panrt .GetChild(j).gameObject;
+                GameObject signItemGame = panrt.GetChild(j).gameObject;
                 // Entry i goes to child i. Children past the list count keep their old data.
                 if (i == j)
                 {
-                    gg.GetComponent<SignItem>().setMessage(useSignD);
+                    signItemGame.GetComponent<SignItem>().setMessage(useSignD);
                 }
             }
 
