@@ -16,9 +16,9 @@ public class GamePanel : UiContro
 
     private Slider timesSlider;//时间进度条
 
-    private Vector3 ScoretTextCollider;//正常击球获得的分数的碰撞器
+    private Vector3 ScoretTextColliderSize;//正常击球获得的分数的碰撞器
 
-    private Vector3 missTextCollider;//关卡描述文本的碰撞器
+    private Vector3 missTextColliderSize;//关卡描述文本的碰撞器
 
     private Button timeScaleButton;//暂停按钮
 
@@ -133,7 +133,7 @@ public class GamePanel : UiContro
     /// <summary>
     /// 倒计时进度条
     /// </summary>
-    private Slider num_text;
+    private Slider daojishiSlider;
 
     /// <summary>
     /// 特殊小球显示文本
@@ -160,7 +160,7 @@ public class GamePanel : UiContro
 
     private DailyRandom daily_Rabdom;
 
-    private float is_pauseFlose;
+    private float pauseButtonTime;
 
 
     private bool Is_lookGuangGaotIime;//新手引导
@@ -241,7 +241,7 @@ public class GamePanel : UiContro
         tipChongXinStarText.SetActive(false);
         isStatReturnButton = isStartGame.GetComponent<Button>();
         isStarGameDoTweenAnimation = isStartGame.GetComponent<DOTweenAnimation>();
-        num_text = getChildGame(isStartGame.transform, "num_Text").GetComponent<Slider>();
+        daojishiSlider = getChildGame(isStartGame.transform, "num_Text").GetComponent<Slider>();
         isStatReturnButton.interactable = false;
         // Both flags are set here each time the panel is enabled. OnDisable clears Is_pauseGame,
         // and the win and fail paths also clear it.
@@ -329,9 +329,9 @@ public class GamePanel : UiContro
 
         // The original collider sizes are cached so they can be restored after pausing and failing
         // set them to zero.
-        ScoretTextCollider = socreText.gameObject.GetComponent<BoxCollider>().size;
+        ScoretTextColliderSize = socreText.gameObject.GetComponent<BoxCollider>().size;
 
-        missTextCollider = mission_tipText.gameObject.GetComponent<BoxCollider>().size;
+        missTextColliderSize = mission_tipText.gameObject.GetComponent<BoxCollider>().size;
 
         // The label reads "progress/target", for example "3/10" when 3 of 10 goal balls are
         // counted.
@@ -456,8 +456,8 @@ public class GamePanel : UiContro
         // time and would never fire at timeScale 0.
         Time.timeScale = 1;
         GameControer.Is_quit = true;
-        socreText.gameObject.GetComponent<BoxCollider>().size = ScoretTextCollider;
-        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextCollider;
+        socreText.gameObject.GetComponent<BoxCollider>().size = ScoretTextColliderSize;
+        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextColliderSize;
         GameControer.everyJewelnum = 0;
         mission_zero();
         GameControer.game_levelBallType = levelBallType.none;
@@ -484,7 +484,7 @@ public class GamePanel : UiContro
         {
             Debug.Log("发送成功");
 
-            is_pauseFlose = 0;
+            pauseButtonTime = 0;
             GameControer.Is_PauesButton = false;
         }
         Bg_ONEGame.SetActive(true);
@@ -652,8 +652,8 @@ public class GamePanel : UiContro
         quitAnimation.DOPlayBackwards();
         pauseBgAnmation.DOPlayBackwards();
         Time.timeScale = 1;
-        socreText.gameObject.GetComponent<BoxCollider>().size = ScoretTextCollider;
-        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextCollider;
+        socreText.gameObject.GetComponent<BoxCollider>().size = ScoretTextColliderSize;
+        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextColliderSize;
         GameControer.Is_quit = true;
         uico.GetComponent<Canvas>().sortingOrder = 0;
         StartCoroutine(uico.pauseCavas(0));
@@ -758,7 +758,7 @@ public class GamePanel : UiContro
             // The badge strip is first placed off screen at x = -1200. It then slides to 0, waits
             // 0.8 s, moves to the negated starting x, and finally snaps back to the starting x
             // recorded in OnEnable.
-            textMoveTransform.transform.localPosition = new Vector3(-1200, 582, 0);
+            textMoveTransform.localPosition = new Vector3(-1200, 582, 0);
 
             BallTypeName();
 
@@ -906,7 +906,7 @@ public class GamePanel : UiContro
                 tipChongXinStarText.SetActive(true);
             }
 
-            num_text.value = daojishiNum;
+            daojishiSlider.value = daojishiNum;
             // When the countdown hits zero the flag is cleared first, so GameOver is started only
             // once.
             if (daojishiNum <= 0)
@@ -920,8 +920,8 @@ public class GamePanel : UiContro
         // turns back on.
         if (!GameControer.Is_PauesButton)
         {
-            is_pauseFlose += Time.deltaTime;
-            if (is_pauseFlose >=20)
+            pauseButtonTime += Time.deltaTime;
+            if (pauseButtonTime >=20)
             {
                 GameControer.Is_PauesButton = true;
             }
@@ -1088,9 +1088,9 @@ public class GamePanel : UiContro
     {
         // The effect plays where the hidden image sat, so the coin image is swapped for the
         // particle effect.
-        GameObject ShiBaiTeXiao = DaoJishiWinSurf_Do.transform.Find("Image").gameObject;
-        ShiBaiTeXiao.SetActive(false);
-        GameControer.eff_gamePanrt.GetComponent<EffMessage>().efflistPlayer("Eff_TiaoZhanShiBai", ShiBaiTeXiao.transform.position);
+        GameObject coinImage = DaoJishiWinSurf_Do.transform.Find("Image").gameObject;
+        coinImage.SetActive(false);
+        GameControer.eff_gamePanrt.GetComponent<EffMessage>().efflistPlayer("Eff_TiaoZhanShiBai", coinImage.transform.position);
        
             Is_ShiBai = true;
         
@@ -1132,7 +1132,7 @@ public class GamePanel : UiContro
         GameControer.jianCi_Game.transform.GetChild(0).gameObject.SetActive(false);
 
 
-        StartCoroutine(winButtonOnclick(1, "RanhingPanel"));
+        StartCoroutine(panelPopAfter(1, "RanhingPanel"));
         // A plain win gives 100 and the double-reward path gives 200. The same value decides the
         // reward used by the ranking panel.
         GameControer.everyJewelnum = 100;
@@ -1156,7 +1156,7 @@ public class GamePanel : UiContro
 
 
 
-        StartCoroutine(winButtonOnclick(0.5f, "RanhingPanel"));
+        StartCoroutine(panelPopAfter(0.5f, "RanhingPanel"));
         GameControer.everyJewelnum = 200;
         UiContro.win_Int = 1;
 
@@ -1168,7 +1168,7 @@ public class GamePanel : UiContro
     /// <param name="times"></param>
     /// <param name="name"></param>
     /// <returns></returns>
-    private IEnumerator winButtonOnclick(float times, string name)
+    private IEnumerator panelPopAfter(float times, string name)
     {
         yield return new WaitForSeconds(times);
         uico.PanelPoP(name);
@@ -1184,9 +1184,9 @@ public class GamePanel : UiContro
         failBg_Do.DOPlayBackwards();
 
         GameControer.Is_PlayerStar = true;
-        StartCoroutine(winButtonOnclick(1f, "RanhingPanel"));
+        StartCoroutine(panelPopAfter(1f, "RanhingPanel"));
 
-        GameControer.BlallPanrt.transform.GetChild(1).gameObject.transform.localPosition = new Vector3(0, 3, 0);
+        GameControer.BlallPanrt.transform.GetChild(1).localPosition = new Vector3(0, 3, 0);
         GameControer.BlallPanrt.transform.GetChild(1).gameObject.SetActive(true);
         GameControer.everyJewelnum = 0;
         StartCoroutine(uico.pauseCavas(10));
@@ -1203,7 +1203,7 @@ public class GamePanel : UiContro
         failPanelDoTweenAnimation.DOPlayBackwards();
 
         StartCoroutine(gameFlase(missionPanel, 0.3f, false));
-        GameControer.BlallPanrt.transform.GetChild(1).gameObject.transform.localPosition = new Vector3(0, 3, 0);
+        GameControer.BlallPanrt.transform.GetChild(1).localPosition = new Vector3(0, 3, 0);
         GameControer.BlallPanrt.transform.GetChild(1).gameObject.SetActive(true);
 
         // The goal display is shown as 0 of target right away, before the delayed CHUSHIHUA resets
@@ -1214,7 +1214,7 @@ public class GamePanel : UiContro
         UiContro.win_Int = 0;
         StartCoroutine(uico.pauseCavas(10));
         Invoke("CHUSHIHUA", 0.6f);
-        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextCollider;
+        mission_tipText.gameObject.GetComponent<BoxCollider>().size = missTextColliderSize;
         if (GameControer.game_levelType == LevelType.death)
         {
 
