@@ -39,7 +39,7 @@ public class MenuTests : GameTest
     {
         // A classic round first, its jewel picked up: panels first opened while it is hidden
         // keep the jewel found at launch.
-        StringMessage.instans.dateTimeSatr(DateTime.Now, 2);
+        SetTime(2, DateTime.Now);
         RoundTests.StartRound();
         Basket();
         Host.Send(GameObject.Find("jewel"), "OnTriggerEnter", Scene.Ball().GetComponent<Collider>());

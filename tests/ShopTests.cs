@@ -13,8 +13,7 @@ public class ShopTests : GameTest
 
     static void OpenShop()
     {
-        Scene.Click("Canvas/StarPanel/ShopButton");
-        Host.Run(1f);
+        Tap("Canvas/StarPanel/ShopButton");
     }
 
     static bool Locked(string item)

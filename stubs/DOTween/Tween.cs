@@ -60,8 +60,7 @@ namespace DG.Tweening
 
         static void Tick(float deltaTime)
         {
-            Tween[] now = running.ToArray();
-            foreach (Tween t in now)
+            foreach (Tween t in running.ToArray())
             {
                 // As in Unity, an error in a tween or its callback is logged and only that tween stops.
                 try

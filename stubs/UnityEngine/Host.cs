@@ -196,7 +196,7 @@ namespace UnityEngine
             }
             else
             {
-                foreach (var co in coroutines) if (co.owner == (object)b) co.done = true;
+                foreach (var co in coroutines) if (co.owner == b) co.done = true;
                 if (b.live) { b.live = false; Call(b, "OnDisable"); }
             }
         }
